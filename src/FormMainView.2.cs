@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Diagnostics;
-using MongoCRTp;
 using AtomConfigurator.Properties;
 
 namespace AtomConfigurator
@@ -123,7 +122,7 @@ namespace AtomConfigurator
 
                 // A set LOW_RANGE bit marks the measuring-range row as unsupported and greys it
                 // out. Thresholds are shown in both cases.
-                if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, (int)mod_disable.LOW_RANGE) == 1)
+                if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_HiRange) == 1)
                 {
                     // The division happens in float before the cast to decimal. Example: 250 with
                     // div 10 shows 25.
@@ -255,7 +254,7 @@ namespace AtomConfigurator
 
                     // A set HIGH_TEMP bit means temperatures arrive in hundredths of a degree,
                     // otherwise in tenths. Example: 2350 and 235 both show 23.5.
-                    if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, (int)mod_disable.HIGH_TEMP) == 1)
+                    if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.isOptosense) == 1)
                     {
                         dataGridView1.Rows[20].Cells[1].Value = Program.hAtomConfig.Input_Temp / 100.0f;
                         dataGridView1.Rows[21].Cells[1].Value = Program.hAtomConfig.Input_Sensor_Temp / 100.0f;
@@ -295,7 +294,7 @@ namespace AtomConfigurator
                     dataGridView1.Rows[9].Cells[1].Value = (Program.hAtomConfig.Input_I_out / 100.0f) + " мА";
                     dataGridView1.Rows[10].Cells[1].Value = status_str;
 
-                    if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, (int)mod_disable.HIGH_TEMP) == 1)
+                    if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.isOptosense) == 1)
                     {
                         dataGridView1.Rows[11].Cells[1].Value = Program.hAtomConfig.Input_Temp / 100.0f;
                         dataGridView1.Rows[12].Cells[1].Value = Program.hAtomConfig.Input_Sensor_Temp / 100.0f;
@@ -311,7 +310,7 @@ namespace AtomConfigurator
 
                     // With the UNIT2 bit clear and a unit index of 1 or more, the mg/m3 value is
                     // appended. It is always divided by 100, unlike row 7, which uses div.
-                    if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, (int)mod_disable.UNIT2) == 1)
+                    if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_Conc_mg) == 1)
                     {
                         if (((Program.hAtomConfig.Config_Settings & 0x00F0) >> 4) >= 1)
                         {
@@ -362,7 +361,7 @@ namespace AtomConfigurator
             catch (Exception ex)
             {
                 // Only the stack trace is logged, not the exception message.
-                Program.printLog("Ошибка обновления данных с прибора: " + ex.StackTrace, (int)log_message.err);
+                Program.printLog("Ошибка обновления данных с прибора: " + ex.StackTrace, 2);
             }
         }
     }

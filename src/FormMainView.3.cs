@@ -517,8 +517,8 @@ MessageBoxButtons.OK, MessageBoxIcon.Warning);
             atom.Config_Limit2 = (ushort)(((float)(Lite_numericUpDown_limit2.Value) * mnog));
             atom.Config_Limit3 = (ushort)(((float)(Lite_numericUpDown_limit3.Value) * mnog));
             //Направление превышения порога(0-больше, 1-меньше)
-            atom.Config_Limit1 = (ushort)BitOperations.setBit((int)(atom.Config_Limit1), 15, (byte)(Lite_comboBox_limit1.SelectedIndex));
-            atom.Config_Limit2 = (ushort)BitOperations.setBit((int)atom.Config_Limit2, 15, (byte)Lite_comboBox_limit2.SelectedIndex);
+            atom.Config_Limit1 = (ushort)BitOperations.setBit((uint)(atom.Config_Limit1), 15, (byte)(Lite_comboBox_limit1.SelectedIndex));
+            atom.Config_Limit2 = (ushort)BitOperations.setBit((uint)atom.Config_Limit2, 15, (byte)Lite_comboBox_limit2.SelectedIndex);
             // The byte order mirrors the read side: hist2 goes to element 0 and hist1 to element
             // 1.
             atom.Config_Histerezis = BitOperations.BytesToShort((byte)((float)(Lite_numericUpDown_hist2.Value) * mnog), (byte)((float)(Lite_numericUpDown_hist1.Value) * mnog));

@@ -11,45 +11,6 @@ namespace AtomConfigurator
     public partial class FormMainView : Form
     {
 
-        /// <summary>
-        /// These are the steps of the worker loop. The UI only sets CURRENT_ACTION; the worker runs
-        /// the step, and most steps choose the next one themselves.
-        /// </summary>
-        public enum eAction
-        {
-            WAIT,
-            READ_HOLDS,
-            READ_INPUT,
-            WRITE_CONNECTION,
-            WRITE_SERIAL,
-            WRITE_PARAMS,
-            //Сброс к заводским настройкам
-            SET_DEFAULT,
-            GET_DEFAULT,
-            //Калибровка
-            CALIB_OPEN,
-            CALIB_START_4mA,
-            CALIB_STOP_4mA,
-            CALIB_START_20mA,
-            CALIB_STOP_20mA,
-            CALIB_WAIT,
-            CALIB_TEST_4mA,
-            CALIB_TEST_20mA,
-            CALIB_TEST_XmA,
-            CALIB_CONC_START,
-            CALIB_ZERO_START,
-            CALIB_CONC_CONTINUE,
-            CALIB_CONC_STOP,
-            CALIB_ZERO_CONTINUE,
-            CALIB_ZERO_STOP,
-            CALIB_TEST_CANCEL,
-            //Дополнительные режимы настройки
-            RESET_UID, RESET_MOTOHOURS, CHANGE_MODE,
-            //Режимы программирования
-            READ_HW, WRITE_HW, UNIT_MOD2, SENSOR_DIRECT_MODE,
-            SEND_RECIEVE_LOG_MODE, SEND_RESET, SEND_DEVICE_FIRMWARE_UPGRADE_MODE,
-            SEND_SMART_FIRMWARE_UPGRADE_MODE, READ_GAZNAME_TABLE, WRITE_GAZ, CHANGE_CONN_CONNECTION, CHANNEL_NUM_SET
-        }
 
         #region Обработка событий интерфейса
         private void tb_start_Click(object sender, EventArgs e)

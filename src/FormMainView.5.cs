@@ -3,8 +3,6 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using AtomConfigurator.Properties;
 using ExcelLibrary.SpreadSheet;
-using ZedGraph;
-using AtomConfigurator.JoyConfigFiles;
 using System.Globalization;
 
 namespace AtomConfigurator
@@ -13,68 +11,7 @@ namespace AtomConfigurator
     {
         #region Variables
 
-        /// <summary>
-        /// The worker reads the requested step from CURRENT_ACTION. Handlers set it to one of these
-        /// values and usually return it to READ_HOLDS or WAIT afterwards.
-        /// </summary>
-        public enum eAction
-        {
-            WAIT,           //ожидание
-            READ_INPUTS,    //Запуск цикла опроса INPUT
-            READ_HOLDS,     //Запуск цикла опроса HOLD регистров
-            WRITE_HOLDS,    //Передать настройки
-            CHANGE_MODE,    //Перевести в рабочий режим
-            CHANGE_MODBUS,  //Перевести в рабочий режим modbus-порт
-            GET_DEFAULT,    //Получить заводские настройки
-            SET_DEFAULT,    //Сохранить заводские настройки
-            SERVICE_DISP,   //Входим в сервисный режим. Индикация сигнализации по ошибкам
-            WRITE_C_TAB,    //Передать таблицу корректировочных значений
-            FORCE_210,      //Активация режима редактирования данных
-            UNIT_MOD2,      //Ед. измерения для датчика voc
-            WRITE_HW,       //Аппаратная версия
-            SEND_RECIEVE_LOG_MODE,//Cчитываем log-файл
-            SEND_SEND_LOG_MODE,//Записываем log-файл
-            SEND_DEVICE_FIRMWARE_UPGRADE_MODE,//Переходим в режим загрузчика и отправляем в него файл прошивки
-            SEND_SMART_FIRMWARE_UPGRADE_MODE,//Переходим в режим загрузчика и отправляем в него файл прошивки
-            SEND_RESET,     //Отправка команды сброса конфигурации прибора 
 
-            SENSOR_DIRECT_MODE,//Режим прямых команд датчика
-
-            CHANNEL_NUM_SET //Выбор типа датчика (С-2000/256/vC)
-        }
-
-        /// <summary>
-        /// Номер текущего отчета для главной
-        /// </summary>
-        public enum eCodeReport //Перечисление кодов отчетов, которые отображаются в главной форме
-        {
-            Disconnect,     //Соединение разорвано
-            Connect,        //Соединение установлено
-            ReadInputs,     //Цикл опроса входных данных
-            ReadHolds,      //Цикл опроса HOLD регистров
-            Error,          //Ошибка
-            Message,        //Общее сообщение статуса
-            Test_XmA,       //Тестирование токового выхода
-            Test_20mA,      //Тестирование токового выхода
-            Test_4mA,       //Тестирование токового выхода
-            Test_Cancel,    //Тестирование токового выхода было отменено
-            Wrote_Connection,//Параметры передачи для канала связи устройства были записаны
-            Wrote_Params,    //Параметры записаны
-            Wrote_Serial,    //Серийный номер записан
-            Calib_Error,     //Ошибка калибровки
-            Calib_Opened,    //Открыто окно калибровки
-            Calib_Wait,      //Ожидание в окне калибровки
-            Calib_4mA_Start, //Калибровка 4мА началась
-            Calib_4mA_Stop,  //Калибровка 4мА завершена
-            Calib_20mA_Start,//Калибровка 20мА началась
-            Calib_20mA_Stop, //Калибровка 20мА еавершена
-            Calib_Conc_Start,//Калибровка концентрации началась
-            Calib_Conc_Continue,//Калибровка концентрации продолжается
-            Calib_Conc_Stop,//Калибровка концентрации Калибровка закончена
-            Calib_Zero_Start,//Калибровка 0.000 начата
-            Calib_Zero_Stop,//Калибровка 0.000 закончена
-            Calib_Zero_Continue //Калибровачка 0.0000 продолжается
-        }
 
         #endregion
 
@@ -210,6 +147,9 @@ namespace AtomConfigurator
                     toolStripStatusLabel_led.Image = Resources.icon_led_alarm;
                     // For Error reports, UserState carries the error text.
                     Program.printLog(e.UserState.ToString(), 2);
+                    break;
+                case eCodeReport.Message:
+                    Program.printLog(e.UserState.ToString(), 0);
                     break;
             }
         }
@@ -760,12 +700,6 @@ namespace AtomConfigurator
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-                components.Dispose();
-            base.Dispose(disposing);
-        }
     }
     #endregion
 }

@@ -16,8 +16,6 @@ namespace AtomConfigurator {
     public string VERSIA = "1.103";
 
     public string formtitle;
-    public help Helpform;
-    public OldMode formOldMode = new OldMode();
 
     public bool flagCalibTestCansel = false;
     private Utils.structAtomConfig _config_ForSave;
@@ -42,13 +40,6 @@ namespace AtomConfigurator {
     public bool Oldmode = false;
 
     /// <summary>
-    /// The action codes that select what the next exchange with the device does.
-    /// </summary>
-    public enum eAction { NONE, READ_HOLDS, WRITE_RANGE, WRITE_UID_SAVE, WRITE_ADDR, WRITE_PARAM_SEND, WRITE_HART_ADDR, WRITE_UNITS,
-      WRITE_FF_FLAG, ERROR, WRITE_BLE_ADDR, RECEIVE_ADDR, RECEIVE_BCAST, WRITE_CONC,
-      SET_CORRECT, GET_CORRECT, GET_UNITS, INIT, WRITE_CORRECT, LOAD_CORRECT, SAVE_CORRECT, SERVICE_WRITE_PARAMS,
-      SERVICE_RESET_UID, SERVICE_RESET_MOTOHOURS, SERVICE_RESET_ALL_PARAMS, SERVICE_WRITE_LITVAK_BAUDPARITYSBITS }
-    /// <summary>
     /// Starts at READ_HOLDS rather than NONE.
     /// </summary>
     public eAction CURRENT_ACTION = eAction.READ_HOLDS;
@@ -64,13 +55,12 @@ namespace AtomConfigurator {
     /// Index 0 holds 0, so a code from 1 to 8 picks its baud rate directly. For example, 4 gives
     /// 9600 and 8 gives 115200.
     /// </summary>
-    private int[] litvak_array_baud = { 0, 1200, 2400, 4800, 9600, 19200, 38400, 57600, 115200 };
+    private int[] velvemex_array_baud = { 0, 1200, 2400, 4800, 9600, 19200, 38400, 57600, 115200 };
     /// <summary>
     /// Index order is the code order: 0 gives None, 1 gives Odd and 2 gives Even.
     /// </summary>
-    private Parity[] litvak_array_parity = { Parity.None, Parity.Odd, Parity.Even };
+    private Parity[] velvemex_array_parity = { Parity.None, Parity.Odd, Parity.Even };
 
-    private IContainer components;
     private ToolStrip toolStrip1;
     private ToolStripSeparator toolStripSeparator4;
     private ToolStripButton tb_refresh;

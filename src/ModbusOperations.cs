@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using ModbusLib;
 
 namespace AtomConfigurator
 {
@@ -109,7 +110,7 @@ namespace AtomConfigurator
                     // Index 1 (register 113, low word) and index 2 (register 114, high word) form
                     // one 32-bit value. For example, 0x1234 and 0x0001 give (0x0001 << 16) +
                     // 0x1234 = 70196.
-                    sCurrentValues.Config_Point20mA                    = (long)(aReadedRegs[2] << 16) + aReadedRegs[1]; // 113	112[15]-[8], 113[15]-[0]  2 регистра
+                    sCurrentValues.Config_Point20mA                    = (int)(aReadedRegs[2] << 16) + aReadedRegs[1]; // 113	112[15]-[8], 113[15]-[0]  2 регистра
 
                     // Register 116 holds two fields: bits 0..1 are the output type, bits 4..5 the
                     // output channel. For example, 0x0032 gives type 2 and channel 3.

@@ -1,0 +1,7 @@
+using System.Windows.Forms;
+namespace AtomConfigurator
+{
+    public partial class FormComSettings : Form
+    {
+    }
+}
