@@ -13,7 +13,7 @@ namespace AtomConfigurator
         {
             InitializeComponent();
             for (int i = 0; i < 32; i++)
-                dataGridView_tables.Rows.Add(i);
+                dataGridView_tables.Rows.Add(new object[] { i });
             // У первых двух таблиц только 16 строк.
             for (int i = 16; i < 32; i++)
             {

@@ -159,6 +159,13 @@ namespace AtomConfigurator.Tests
             Assert.True(Detector.Wait(() => form.CURRENT_ACTION == FormMainView.eAction.READ_INPUT, 30000), form.CURRENT_ACTION.ToString());
         }
 
+        /// <summary>Parks the worker in WAIT, as the handlers that open a window do.</summary>
+        public static void Park(FormMainView form)
+        {
+            form.CURRENT_ACTION = FormMainView.eAction.WAIT;
+            Detector.Wait(() => false, 1500);
+        }
+
         public static string LogText(FormMainView form)
         {
             return form.textBox_logs.Text;
