@@ -1,3 +1,7 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -6,7 +10,7 @@ namespace AtomConfigurator.Tests
     public class MainWindowTests
     {
         [Fact]
-        public void ConnectFillsTheFormFromTheDetector()
+        public void ConnectFillsTheFormAndStopEndsThePoll()
         {
             using (new Detector())
             {
@@ -18,9 +22,180 @@ namespace AtomConfigurator.Tests
                     Assert.Equal("12345", App.Field<TextBox>(form, "Lite_textBox_serial").Text);
                     Assert.Equal(20.0m, App.Field<NumericUpDown>(form, "Lite_numericUpDown_limit1").Value);
                     Assert.Equal(40.0m, App.Field<NumericUpDown>(form, "Lite_numericUpDown_limit2").Value);
-                    Assert.Contains("Порт: " + Detector.PortName, App.Field<ToolStripStatusLabel>(form, "toolStripStatusLabel_current_com").Text);
+                    Assert.Equal("Порт: " + Detector.PortName, App.Field<ToolStripStatusLabel>(form, "toolStripStatusLabel_current_com").Text);
+                    Assert.Equal("Стоп", App.Field<ToolStripButton>(form, "tb_start").Text);
+
+                    App.Click(form, "tb_start");
+                    Assert.True(Detector.Wait(() => !form.backWork.IsBusy && App.Status(form) == "Не подключено", 10000));
                 }
                 finally { App.Stop(form); }
+            }
+        }
+
+        [Fact]
+        public void ValueLogWritesEachInputPoll()
+        {
+            using (Detector detector = new Detector())
+            {
+                string file = Path.Combine(detector.Dir, "values.csv");
+                FormMainView form = App.MainWindow();
+                try
+                {
+                    App.Connect(form);
+                    using (new DialogDriver(file))
+                        App.Click(form, "ArhivToolStripMenuItem");
+                    Assert.True(Program.hFileValueLog.logOn);
+                    Regex line = new Regex(@"^\d\d:\d\d:\d\d;\t12,5;\t25,3;$", RegexOptions.Multiline);
+                    // The log file is held open while logging; it is read once logging stops.
+                    Detector.Wait(() => false, 3000);
+                    App.Click(form, "ArhivToolStripMenuItem");
+                    Assert.False(Program.hFileValueLog.logOn);
+                    Assert.True(line.Matches(File.ReadAllText(file)).Count >= 2, File.ReadAllText(file));
+                }
+                finally { App.Stop(form); }
+            }
+        }
+
+        [Fact]
+        public void ParameterWriteReachesTheDetectorAndIsReadBack()
+        {
+            using (Detector detector = new Detector())
+            {
+                FormMainView form = App.MainWindow();
+                try
+                {
+                    App.Connect(form);
+                    App.Field<NumericUpDown>(form, "Lite_numericUpDown_limit1").Value = 33.3m;
+                    App.Click(form, "btn_write_param");
+                    Assert.True(Detector.Wait(() => App.LogText(form).Contains("Параметры записаны"), 20000));
+                    App.WaitPolling(form);
+                    Assert.Contains(detector.Writes(), w => w.Item1 == 7 && w.Item2 == 333);
+                    Assert.Equal(333, Program.hAtomConfig.Config_Limit1);
+                    Assert.Equal(33.3m, App.Field<NumericUpDown>(form, "Lite_numericUpDown_limit1").Value);
+                }
+                finally { App.Stop(form); }
+            }
+        }
+
+        [Fact]
+        public void PortWriteMovesTheDetectorToItsNewAddress()
+        {
+            using (Detector detector = new Detector())
+            {
+                FormMainView form = App.MainWindow();
+                try
+                {
+                    App.Connect(form);
+                    App.Field<NumericUpDown>(form, "COM_numericUpDown_modbus_address").Value = 5;
+                    App.Click(form, "btn_write_connections");
+                    Assert.True(Detector.Wait(() => App.LogText(form).Contains("Конфигурация портов успешно записана"), 20000), App.LogText(form));
+                    App.WaitPolling(form);
+                    Assert.Equal(5, Program.MODBUS_ADDRESS);
+                    Assert.Contains(detector.Writes(), w => w.Item1 == 1 && w.Item2 == 0x0504);
+                    Assert.Equal(0x0504, Program.hAtomConfig.Config_RS_AddressAndSpeed);
+                }
+                finally { App.Stop(form); }
+            }
+        }
+
+        [Fact]
+        public void ModeButtonSwitchesToServiceMode()
+        {
+            using (Detector detector = new Detector())
+            {
+                FormMainView form = App.MainWindow();
+                try
+                {
+                    App.Connect(form);
+                    Assert.Equal("В сервисный", App.Field<ToolStripButton>(form, "tb_mode").Text);
+                    App.Click(form, "tb_mode");
+                    Assert.True(Detector.Wait(() => App.Field<ToolStripButton>(form, "tb_mode").Text == "В рабочий", 20000));
+                    Assert.Contains(detector.Writes(), w => w.Item1 == 3 && w.Item2 == 0x80);
+                }
+                finally { App.Stop(form); }
+            }
+        }
+
+        [Fact]
+        public void LicencedActionsNeedTheServiceLicence()
+        {
+            using (Detector detector = new Detector())
+            {
+                FormMainView form = App.MainWindow();
+                try
+                {
+                    App.Connect(form);
+                    Assert.False(form.FLAG_RENTARO_USER);
+                    App.Click(form, "tbm_reset_motohours");
+                    Assert.True(Detector.Wait(() => App.LogText(form).Contains("Недостаточно полномочий для сброса наработки"), 20000));
+                    App.WaitPolling(form);
+                    Assert.DoesNotContain(detector.Writes(), w => w.Item1 == 12);
+
+                    // Behind the check, as the licence would leave it.
+                    form.FLAG_RENTARO_USER = true;
+                    App.Click(form, "tbm_reset_motohours");
+                    Assert.True(Detector.Wait(() => App.LogText(form).Contains("Наработка была сброшена"), 20000));
+                    Assert.Contains(detector.Writes(), w => w.Item1 == 12 && w.Item2 == 0x7A47);
+                }
+                finally { App.Stop(form); }
+            }
+        }
+
+        [Fact]
+        public void SilentDetectorEndsThePollAfterTheErrorLimit()
+        {
+            Detector detector = new Detector();
+            FormMainView form = App.MainWindow();
+            try
+            {
+                App.Connect(form);
+                detector.Dispose();
+                Assert.True(Detector.Wait(() => !form.backWork.IsBusy && App.Status(form) == "Не подключено", 60000));
+                Assert.Contains("Превышено максимальное количество допустимых ошибок", App.LogText(form));
+            }
+            finally { App.Stop(form); detector.Dispose(); }
+        }
+
+        [Fact]
+        public void WrongModbusAddressIsRefused()
+        {
+            FormMainView form = App.MainWindow();
+            try
+            {
+                form.tool_textbox_modbus_id.Text = "300";
+                using (DialogDriver dialogs = new DialogDriver())
+                {
+                    App.Click(form, "tb_modbus_id_save");
+                    Assert.True(dialogs.Said("некорректный адрес"));
+                }
+                Assert.Equal("1", form.tool_textbox_modbus_id.Text);
+                Assert.Equal(1, Program.MODBUS_ADDRESS);
+            }
+            finally { App.Stop(form); }
+        }
+
+        [Fact]
+        public void SettingsWindowSavesWhatItShows()
+        {
+            using (new Detector())
+            {
+                App.UseDetectorPort();
+                FormComSettings settings = new FormComSettings();
+                settings.Show();
+                Application.DoEvents();
+                Assert.Equal(Detector.PortName, App.Field<ComboBox>(settings, "cbPort").SelectedItem);
+                App.Field<ComboBox>(settings, "cbSpeed").SelectedItem = "19200";
+                App.Field<ComboBox>(settings, "cbParity").SelectedItem = "Even";
+                App.Field<ComboBox>(settings, "cbStopBits").SelectedItem = "2";
+                App.Field<NumericUpDown>(settings, "nudAddress").Value = 7;
+                App.Click(settings, "btnOk");
+                Utils.structComSettings saved = Utils.loadComSettings();
+                Assert.Equal(Detector.PortName, saved.sName);
+                Assert.Equal(19200u, saved.iSpeed);
+                Assert.Equal("Even", saved.sParity);
+                Assert.Equal("2", saved.sSbits);
+                Assert.Equal(7, saved.iAddress);
+                Assert.True(Utils.checkComName());
             }
         }
     }
