@@ -46,7 +46,7 @@ namespace AtomConfigurator
                 for (int i = 0; i < 8; i++)
                     row[i] = Program.hAtomConfig.Config_GasNameTable[k, i];
                 if (row[0] != 0 && row[0] != 0xFFFF)
-                    cb_gas.Items.Add(Utils.shortArrToAscii_Subscript(row));
+                    cb_gas.Items.Add(Utils.shortArrToAscii_Subscript(row).TrimEnd('\0'));
             }
             if (cb_gas.Items.Count > 0)
                 cb_gas.SelectedIndex = 0;
@@ -192,7 +192,7 @@ namespace AtomConfigurator
         {
             if (!gasSaved)
             {
-                Program.hAtomConfig.GazTarget = Utils.shortArrToAscii_Subscript(Program.hAtomConfig.Config_GasName);
+                Program.hAtomConfig.GazTarget = Utils.shortArrToAscii_Subscript(Program.hAtomConfig.Config_GasName).TrimEnd('\0');
                 gasSaved = true;
             }
             setButtons(false);

@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace AtomConfigurator.Tests
+{
+    public class CalibrationTests
+    {
+        private static FormCalibrate OpenCalibration(FormMainView form)
+        {
+            App.Park(form);
+            Program.fWindow_Calibrate = new FormCalibrate();
+            Program.fWindow_Calibrate.Show();
+            Assert.True(Detector.Wait(() => App.Field<Button>(Program.fWindow_Calibrate, "btn_start_4mA").Enabled
+                && App.Field<Label>(Program.fWindow_Calibrate, "label_conc").Text == "12,5 %НКПР", 10000));
+            return Program.fWindow_Calibrate;
+        }
+
+        private static int Index(List<Tuple<int, int>> writes, int register, int value, int from = 0)
+        {
+            return writes.FindIndex(from, w => w.Item1 == register && w.Item2 == value);
+        }
+
+        [Fact]
+        public void CurrentCalibrationAndItsTest()
+        {
+            using (Detector detector = new Detector())
+            {
+                FormMainView form = App.MainWindow();
+                try
+                {
+                    App.Connect(form);
+                    FormCalibrate calib = OpenCalibration(form);
+                    App.Click(calib, "btn_start_4mA");
+                    Assert.True(Detector.Wait(() => App.Field<Button>(calib, "btn_apply_current").Enabled, 10000));
+                    Assert.StartsWith("Калибровка 4мА началась", calib.label_status.Text);
+                    App.Field<NumericUpDown>(calib, "nud_measured").Value = 4.04m;
+                    App.Click(calib, "btn_apply_current");
+                    // Then the worker runs the 4 mA output test.
+                    Assert.True(Detector.Wait(() => App.Field<Button>(calib, "btn_test_cancel").Enabled, 20000));
+                    Assert.Equal("Тест: на выходе 4 мА", calib.label_status.Text);
+                    var writes = detector.Writes();
+                    int start = Index(writes, 12, 0x5530), value = Index(writes, 17, 404, start), save = Index(writes, 12, 0x7294, value);
+                    Assert.True(start >= 0 && value > start && save > value, string.Join(" ", writes));
+                    Assert.True(Index(writes, 17, 400, save) > save);
+
+                    App.Click(calib, "btn_test_cancel");
+                    Assert.True(Detector.Wait(() => App.Field<Button>(calib, "btn_start_20mA").Enabled, 10000));
+                    writes = detector.Writes();
+                    Assert.True(Index(writes, 3, 0, Index(writes, 12, 0, save + 1)) > 0, string.Join(" ", writes));
+                    calib.Close();
+                }
+                finally { App.Stop(form); }
+            }
+        }
+
+        [Fact]
+        public void GasCalibrationWritesTheScaledConcentration()
+        {
+            using (Detector detector = new Detector())
+            {
+                FormMainView form = App.MainWindow();
+                try
+                {
+                    App.Connect(form);
+                    FormCalibrate calib = OpenCalibration(form);
+                    App.Field<NumericUpDown>(calib, "nud_gas_conc").Value = 50.5m;
+                    App.Click(calib, "btn_calib_conc");
+                    Assert.True(Detector.Wait(() => App.Field<Button>(calib, "btn_continue_conc").Enabled, 10000));
+                    App.Click(calib, "btn_continue_conc");
+                    Assert.True(Detector.Wait(() => calib.label_status.Text == "Калибровка концентрации завершена", 20000), calib.label_status.Text);
+                    var writes = detector.Writes();
+                    // One decimal place (Config_Settings bits 8-9 = 1): 50.5 goes as 505.
+                    Assert.True(Index(writes, 13, 505, Index(writes, 12, 0x64C4)) > 0, string.Join(" ", writes));
+                    calib.Close();
+                }
+                finally { App.Stop(form); }
+            }
+        }
+
+        [Fact]
+        public void GasSwitchWritesTheChosenGasThenTheMainGasBack()
+        {
+            // The detector's gas table holds "CO" and "H2S"; its own gas is "CH4".
+            using (Detector detector = new Detector("I 384 0x4F43", "I 392 0x3248", "I 393 0x0053"))
+            {
+                FormMainView form = App.MainWindow();
+                try
+                {
+                    App.Connect(form);
+                    // The calibration window is modal: it is driven from another thread, as a user would.
+                    Thread user = new Thread(() =>
+                    {
+                        Detector.Wait(() => Program.fWindow_Calibrate != null && Program.fWindow_Calibrate.Visible
+                            && App.Field<Button>(Program.fWindow_Calibrate, "btn_switch_gas").Enabled, 20000);
+                        FormCalibrate calib = Program.fWindow_Calibrate;
+                        calib.Invoke((MethodInvoker)delegate
+                        {
+                            App.Field<ComboBox>(calib, "cb_gas").SelectedIndex = 0;
+                            App.Click(calib, "btn_switch_gas");
+                        });
+                        Detector.Wait(() => detector.Writes().Contains(Tuple.Create(32, 0x4F43)), 20000);
+                        calib.Invoke((MethodInvoker)calib.Close);
+                    });
+                    user.Start();
+                    App.Click(form, "tb_calibrate");
+                    user.Join();
+                    Assert.Equal("CH4", Program.hAtomConfig.GazTarget);
+                    Assert.True(Detector.Wait(() => detector.Writes().Contains(Tuple.Create(32, 0x4843)), 20000));
+                    var writes = detector.Writes();
+                    Assert.True(Index(writes, 32, 0x4843, Index(writes, 32, 0x4F43)) > 0, string.Join(" ", writes));
+                }
+                finally { App.Stop(form); }
+            }
+        }
+    }
+}
