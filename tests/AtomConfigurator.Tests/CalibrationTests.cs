@@ -93,8 +93,9 @@ namespace AtomConfigurator.Tests
                     // The calibration window is modal: it is driven from another thread, as a user would.
                     Thread user = new Thread(() =>
                     {
+                        // Ready once the first calibration poll has shown the live values.
                         Detector.Wait(() => Program.fWindow_Calibrate != null && Program.fWindow_Calibrate.Visible
-                            && App.Field<Button>(Program.fWindow_Calibrate, "btn_switch_gas").Enabled, 20000);
+                            && App.Field<Label>(Program.fWindow_Calibrate, "label_conc").Text != "-", 20000);
                         FormCalibrate calib = Program.fWindow_Calibrate;
                         calib.Invoke((MethodInvoker)delegate
                         {
