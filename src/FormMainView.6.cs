@@ -1325,7 +1325,7 @@ namespace AtomConfigurator
             // 
             // Lite_numericUpDown_deadzone
             // 
-            this.Lite_numericUpDown_deadzone.Location = new System.Drawing.Point(375, 140);
+            this.Lite_numericUpDown_deadzone.Location = new System.Drawing.Point(365, 140);
             this.Lite_numericUpDown_deadzone.Maximum = new decimal(new int[] {
             65535,
             0,
@@ -1337,7 +1337,7 @@ namespace AtomConfigurator
             // label_gas_unit_7
             // 
             this.label_gas_unit_7.AutoSize = true;
-            this.label_gas_unit_7.Location = new System.Drawing.Point(448, 143);
+            this.label_gas_unit_7.Location = new System.Drawing.Point(438, 143);
             this.label_gas_unit_7.Name = "label_gas_unit_7";
             this.label_gas_unit_7.Text = "ед.";
             // 
@@ -1350,7 +1350,7 @@ namespace AtomConfigurator
             // 
             // Lite_numericUpDown_MagCalib
             // 
-            this.Lite_numericUpDown_MagCalib.Location = new System.Drawing.Point(375, 164);
+            this.Lite_numericUpDown_MagCalib.Location = new System.Drawing.Point(365, 164);
             this.Lite_numericUpDown_MagCalib.Maximum = new decimal(new int[] {
             65535,
             0,
@@ -1362,7 +1362,7 @@ namespace AtomConfigurator
             // label_gas_unit_8
             // 
             this.label_gas_unit_8.AutoSize = true;
-            this.label_gas_unit_8.Location = new System.Drawing.Point(448, 167);
+            this.label_gas_unit_8.Location = new System.Drawing.Point(438, 167);
             this.label_gas_unit_8.Name = "label_gas_unit_8";
             this.label_gas_unit_8.Text = "ед.";
             // 
@@ -1375,7 +1375,7 @@ namespace AtomConfigurator
             // 
             // numericUpDown_ValueHigh
             // 
-            this.numericUpDown_ValueHigh.Location = new System.Drawing.Point(375, 188);
+            this.numericUpDown_ValueHigh.Location = new System.Drawing.Point(365, 188);
             this.numericUpDown_ValueHigh.Maximum = new decimal(new int[] {
             65535,
             0,
@@ -1402,7 +1402,7 @@ namespace AtomConfigurator
             // 
             // Lite_numericUpDown_point_20mA
             // 
-            this.Lite_numericUpDown_point_20mA.Location = new System.Drawing.Point(128, 3);
+            this.Lite_numericUpDown_point_20mA.Location = new System.Drawing.Point(118, 3);
             this.Lite_numericUpDown_point_20mA.Maximum = new decimal(new int[] {
             2147483647,
             0,
@@ -1414,7 +1414,7 @@ namespace AtomConfigurator
             // label_gas_unit_9
             // 
             this.label_gas_unit_9.AutoSize = true;
-            this.label_gas_unit_9.Location = new System.Drawing.Point(201, 6);
+            this.label_gas_unit_9.Location = new System.Drawing.Point(191, 6);
             this.label_gas_unit_9.Name = "label_gas_unit_9";
             this.label_gas_unit_9.Text = "ед.";
             // 
