@@ -63,7 +63,7 @@ namespace AtomConfigurator.Tests
             {
                 File.WriteAllBytes(detector.ArchiveFile, ArchiveMemory(64));
                 string xls = Path.Combine(detector.Dir, "journal.xls");
-                FormMainView form = App.MainWindow();
+                FormMainView form = App.MainWindow(serviceUser: true);
                 try
                 {
                     App.Connect(form);
@@ -86,7 +86,7 @@ namespace AtomConfigurator.Tests
                 string image = Path.Combine(detector.Dir, "Atom_test.bin");
                 byte[] data = Enumerable.Range(0, 2500).Select(i => (byte)(i * 7)).ToArray();
                 File.WriteAllBytes(image, data);
-                FormMainView form = App.MainWindow();
+                FormMainView form = App.MainWindow(serviceUser: true);
                 try
                 {
                     App.Connect(form);

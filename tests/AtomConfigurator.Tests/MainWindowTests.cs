@@ -38,7 +38,7 @@ namespace AtomConfigurator.Tests
             using (Detector detector = new Detector())
             {
                 string file = Path.Combine(detector.Dir, "values.csv");
-                FormMainView form = App.MainWindow();
+                FormMainView form = App.MainWindow(serviceUser: true);
                 try
                 {
                     App.Connect(form);
@@ -133,6 +133,7 @@ namespace AtomConfigurator.Tests
 
                     // Behind the check, as the licence would leave it.
                     form.FLAG_RENTARO_USER = true;
+                    form.updateAdminMode();
                     App.Click(form, "tbm_reset_motohours");
                     Assert.True(Detector.Wait(() => App.LogText(form).Contains("Наработка была сброшена"), 20000));
                     Assert.Contains(detector.Writes(), w => w.Item1 == 12 && w.Item2 == 0x7A47);

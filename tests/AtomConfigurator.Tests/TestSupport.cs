@@ -107,12 +107,18 @@ namespace AtomConfigurator.Tests
         }
 
         /// <summary>Creates and shows the main window as Program.Main does.</summary>
-        public static FormMainView MainWindow()
+        /// <param name="serviceUser">Begins behind the licence check: sets the flag it sets, as the constructor does.</param>
+        public static FormMainView MainWindow(bool serviceUser = false)
         {
             UseDetectorPort();
             Program.IS_RUNNING = false;
             Program.ERROR_COUNT = 0;
             Program.fWindow_Main = new FormMainView();
+            if (serviceUser)
+            {
+                Program.fWindow_Main.FLAG_RENTARO_USER = true;
+                typeof(FormMainView).GetMethod("CreateTables", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Program.fWindow_Main, null);
+            }
             Program.fWindow_Main.updateAdminMode();
             Program.fWindow_Main.Show();
             Application.DoEvents();
