@@ -17,7 +17,6 @@ namespace AtomConfigurator
 
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
             this.dataGridView_values = new System.Windows.Forms.DataGridView();
             this.Column_name = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column_value = new System.Windows.Forms.DataGridViewTextBoxColumn();

@@ -17,7 +17,6 @@ namespace AtomConfigurator
 
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
             this.label_status = new System.Windows.Forms.Label();
             this.groupBox_values = new System.Windows.Forms.GroupBox();
             this.label1 = new System.Windows.Forms.Label();

@@ -17,7 +17,6 @@ namespace AtomConfigurator
 
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
             this.label1 = new System.Windows.Forms.Label();
             this.cbPort = new System.Windows.Forms.ComboBox();
             this.label2 = new System.Windows.Forms.Label();

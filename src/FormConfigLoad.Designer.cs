@@ -17,7 +17,6 @@ namespace AtomConfigurator
 
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
             this.btn_open = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.label_file = new System.Windows.Forms.Label();

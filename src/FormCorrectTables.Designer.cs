@@ -17,7 +17,6 @@ namespace AtomConfigurator
 
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
             this.dataGridView_tables = new System.Windows.Forms.DataGridView();
             this.Column_index = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column_zero = new System.Windows.Forms.DataGridViewTextBoxColumn();
