@@ -180,7 +180,7 @@ namespace AtomConfigurator
             open.Title = "Сохранить конфигурацию";
             // The uint cast prints the serial without a sign. The time part uses dashes and
             // underscores because Windows file names cannot contain colons or slashes.
-            open.FileName = "Passport_" + ((uint)BitOperations.ShortsToInteger(Program.hAtomConfig.Input_Serial_Lo, Program.hAtomConfig.Input_Serial_Hi)).ToString()
+            open.FileName = "Passport_" + ((uint)BitOperations.ShortsToInteger(Program.hAtomConfig.Input_Serial_Hi, Program.hAtomConfig.Input_Serial_Lo)).ToString()
                 + "_" + DateTime.Now.ToString("dd-MM-yy_HH-mm");
 
             if (open.ShowDialog() != DialogResult.OK) return;
@@ -448,7 +448,7 @@ namespace AtomConfigurator
                             // Register 0x0011 carries the current in hundredths of a milliamp; the
                             // test steps write 400 for 4 mA and 2000 for 20 mA. Example: 4.037
                             // rounds to 4.04 and is sent as 404.
-                            ModbusOperations.writeCodeToDevice(0x0011, (ushort)((Math.Round(VALUE_CALIB, 2) * 100.0)));
+                            ModbusOperations.writeCodeToDevice(0x0011, (ushort)Math.Round(Math.Round(VALUE_CALIB, 2) * 100.0));
                             Thread.Sleep(300);
                             // The command register is cleared with 0x0000 after 0x7294, then
                             // VALUE_CALIB is set back to the nominal point before the test step.
@@ -462,7 +462,7 @@ namespace AtomConfigurator
                             Thread.Sleep(500);
                             continue;
                         case eAction.CALIB_STOP_20mA:
-                            ModbusOperations.writeCodeToDevice(0x0011, (ushort)((Math.Round(VALUE_CALIB, 2) * 100.0)));
+                            ModbusOperations.writeCodeToDevice(0x0011, (ushort)Math.Round(Math.Round(VALUE_CALIB, 2) * 100.0));
                             Thread.Sleep(300);
                             ModbusOperations.writeCodeToDevice(0x000C, 0x7294);
                             Thread.Sleep(500);
@@ -575,9 +575,9 @@ namespace AtomConfigurator
                                 ModbusOperations.writeCodeToDevice(0x0003, 0x0080);
                                 Thread.Sleep(200);
                             }
-                            // This value is not rounded; the cast truncates. 12.5 mA is sent as
-                            // 1250.
-                            ModbusOperations.writeCodeToDevice(0x0011, (ushort)((double)VALUE_CALIB * 100.0));
+                            // The product is rounded to a whole number before the cast: 12.5 mA is
+                            // sent as 1250, 19.9 mA as 1990.
+                            ModbusOperations.writeCodeToDevice(0x0011, (ushort)Math.Round((double)VALUE_CALIB * 100.0));
                             Thread.Sleep(100);
                             ModbusOperations.writeCodeToDevice(0x000C, 0x3535);
                             CURRENT_ACTION = eAction.CALIB_WAIT;
@@ -662,7 +662,7 @@ namespace AtomConfigurator
                             ModbusOperations.writeCodeToDevice(0x0011, ushort.Parse(HWver));
                             Thread.Sleep(400);
                             ModbusOperations.writeCodeToDevice(0x000C, 0xABFE);
-                            Program.printLog("Запись аппаратной версии датчика завершена", 0);
+                            worker.ReportProgress(24, "Запись аппаратной версии датчика завершена");
                             CURRENT_ACTION = eAction.READ_HW;
                             continue;
                         case eAction.UNIT_MOD2:

@@ -1506,7 +1506,7 @@ namespace AtomConfigurator
             // 
             this.cbChannel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbChannel.FormattingEnabled = true;
-            this.cbChannel.Location = new System.Drawing.Point(90, 18);
+            this.cbChannel.Location = new System.Drawing.Point(110, 18);
             this.cbChannel.Name = "cbChannel";
             this.cbChannel.Size = new System.Drawing.Size(100, 21);
             this.cbChannel.SelectedIndexChanged += new System.EventHandler(this.cbChannelChanged);
@@ -1514,13 +1514,13 @@ namespace AtomConfigurator
             // label41
             // 
             this.label41.AutoSize = true;
-            this.label41.Location = new System.Drawing.Point(210, 21);
+            this.label41.Location = new System.Drawing.Point(230, 21);
             this.label41.Name = "label41";
             this.label41.Text = "Адрес канала";
             // 
             // numericUpDown_Channel_ModBus_Address
             // 
-            this.numericUpDown_Channel_ModBus_Address.Location = new System.Drawing.Point(300, 18);
+            this.numericUpDown_Channel_ModBus_Address.Location = new System.Drawing.Point(320, 18);
             this.numericUpDown_Channel_ModBus_Address.Maximum = new decimal(new int[] {
             255,
             0,
@@ -1538,7 +1538,7 @@ namespace AtomConfigurator
             // 
             // numericUpDown_NumberOfChannels
             // 
-            this.numericUpDown_NumberOfChannels.Location = new System.Drawing.Point(90, 41);
+            this.numericUpDown_NumberOfChannels.Location = new System.Drawing.Point(110, 41);
             this.numericUpDown_NumberOfChannels.Maximum = new decimal(new int[] {
             4,
             0,

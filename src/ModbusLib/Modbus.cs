@@ -15,6 +15,11 @@ namespace ModbusLib
         /// </summary>
         public static int AttemptsModbus = 1;
 
+        /// <summary>
+        /// Пауза после широковещательного кадра, мс (Modbus по последовательной линии: 100–200 мс).
+        /// </summary>
+        private const int TurnaroundDelay = 200;
+
         private static readonly My_modbus.my_modbus crc = new My_modbus.my_modbus();
 
         public static void OpenPort(SerialPort port)
@@ -115,7 +120,12 @@ namespace ModbusLib
             port.DiscardInBuffer();
             port.Write(frame, 0, frame.Length);
             if (address == 0)
+            {
+                // Ответа нет: ждём, пока кадр уйдёт (до 11 бит на байт), и задержку разворота,
+                // чтобы следующий кадр начался после паузы, которой прибор отделяет кадры.
+                Thread.Sleep(frame.Length * 11 * 1000 / port.BaudRate + TurnaroundDelay);
                 return null;
+            }
 
             int oldTimeout = port.ReadTimeout;
             port.ReadTimeout = timeout;

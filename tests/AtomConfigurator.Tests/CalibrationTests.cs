@@ -33,23 +33,31 @@ namespace AtomConfigurator.Tests
                 {
                     App.Connect(form);
                     FormCalibrate calib = OpenCalibration(form);
-                    App.Click(calib, "btn_start_4mA");
+                    App.Click(calib, "btn_start_20mA");
                     Assert.True(Detector.Wait(() => App.Field<Button>(calib, "btn_apply_current").Enabled, 10000));
-                    Assert.StartsWith("Калибровка 4мА началась", calib.label_status.Text);
-                    App.Field<NumericUpDown>(calib, "nud_measured").Value = 4.04m;
+                    Assert.StartsWith("Калибровка 20мА началась", calib.label_status.Text);
+                    // 19,90 × 100 is 1989,99… in float: the current is sent rounded, not cut.
+                    App.Field<NumericUpDown>(calib, "nud_measured").Value = 19.90m;
                     App.Click(calib, "btn_apply_current");
-                    // Then the worker runs the 4 mA output test.
+                    // Then the worker runs the 20 mA output test.
                     Assert.True(Detector.Wait(() => App.Field<Button>(calib, "btn_test_cancel").Enabled, 20000));
-                    Assert.Equal("Тест: на выходе 4 мА", calib.label_status.Text);
+                    Assert.Equal("Тест: на выходе 20 мА", calib.label_status.Text);
                     var writes = detector.Writes();
-                    int start = Index(writes, 12, 0x5530), value = Index(writes, 17, 404, start), save = Index(writes, 12, 0x7294, value);
+                    int start = Index(writes, 12, 0x55C3), value = Index(writes, 17, 1990, start), save = Index(writes, 12, 0x7294, value);
                     Assert.True(start >= 0 && value > start && save > value, string.Join(" ", writes));
-                    Assert.True(Index(writes, 17, 400, save) > save);
+                    Assert.True(Index(writes, 17, 2000, save) > save);
 
                     App.Click(calib, "btn_test_cancel");
                     Assert.True(Detector.Wait(() => App.Field<Button>(calib, "btn_start_20mA").Enabled, 10000));
                     writes = detector.Writes();
-                    Assert.True(Index(writes, 3, 0, Index(writes, 12, 0, save + 1)) > 0, string.Join(" ", writes));
+                    int cancel = Index(writes, 12, 0, save + 1);
+                    Assert.True(Index(writes, 3, 0, cancel) > 0, string.Join(" ", writes));
+
+                    // A test current of 19,90 goes out as 1990 too.
+                    App.Field<NumericUpDown>(calib, "nud_test_current").Value = 19.90m;
+                    App.Click(calib, "btn_test_XmA");
+                    Assert.True(Detector.Wait(() => App.Field<Button>(calib, "btn_test_cancel").Enabled, 20000));
+                    Assert.True(Index(detector.Writes(), 17, 1990, cancel) > cancel, string.Join(" ", detector.Writes()));
                     calib.Close();
                 }
                 finally { App.Stop(form); }

@@ -15,6 +15,10 @@ namespace AtomConfigurator.Tests
     {
         public readonly List<string> Messages = new List<string>();
         public readonly Queue<string> Files = new Queue<string>();
+        /// <summary>The file names the file dialogs proposed before the queued path was typed in.</summary>
+        public readonly List<string> Proposed = new List<string>();
+        /// <summary>Answers No where a message box asks, instead of OK or Yes (Mono's No button is named so).</summary>
+        public bool AnswerNo;
         private readonly System.Threading.Timer timer;
         private readonly HashSet<Form> handled = new HashSet<Form>();
 
@@ -40,7 +44,8 @@ namespace AtomConfigurator.Tests
                             .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(form))));
                     form.BeginInvoke((MethodInvoker)delegate
                     {
-                        Button ok = All(form).OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.OK || b.DialogResult == DialogResult.Yes)
+                        Button ok = All(form).OfType<Button>().FirstOrDefault(b => AnswerNo ? b.Text == "No"
+                                : b.DialogResult == DialogResult.OK || b.DialogResult == DialogResult.Yes)
                             ?? All(form).OfType<Button>().FirstOrDefault();
                         if (ok != null) ok.PerformClick(); else form.Close();
                     });
@@ -52,6 +57,7 @@ namespace AtomConfigurator.Tests
                     form.BeginInvoke((MethodInvoker)delegate
                     {
                         ComboBox name = All(form).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                        lock (Proposed) Proposed.Add(name.Text);
                         name.Text = path;
                         Button accept = form.AcceptButton as Button
                             ?? All(form).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save");

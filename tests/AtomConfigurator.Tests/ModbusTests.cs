@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Xunit;
 
@@ -48,11 +49,15 @@ namespace AtomConfigurator.Tests
             using (Detector detector = new Detector())
             {
                 App.UseDetectorPort(2000);
+                ModbusOperations.readConfigValues(ref Program.hAtomConfig);
+                Program.hAtomConfig.GazTarget = "CH4";
                 Program.MODBUS_ADDRESS = ModbusOperations.BROADCAST_ADDRESS;
                 Stopwatch sw = Stopwatch.StartNew();
-                ModbusOperations.writeCodeToDevice(0x0011, 99);
-                Assert.True(sw.ElapsedMilliseconds < 1000);
-                Assert.True(Detector.Wait(() => detector.Writes().Contains(Tuple.Create(17, 99)), 3000));
+                // Six blocks, each followed by a silence so that the detector sees six frames.
+                ModbusOperations.writeHoldValues(Program.hAtomConfig);
+                Assert.True(sw.ElapsedMilliseconds < 4000);
+                Assert.True(Detector.Wait(() => detector.Writes().Any(w => w.Item1 == 7 && w.Item2 == 200)
+                    && detector.Writes().Any(w => w.Item1 == 125), 3000), string.Join(" ", detector.Writes()));
             }
         }
 

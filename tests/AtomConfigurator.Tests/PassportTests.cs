@@ -18,7 +18,11 @@ namespace AtomConfigurator.Tests
                 {
                     App.Connect(form);
                     using (DialogDriver dialogs = new DialogDriver(file))
+                    {
                         App.Click(form, "tbmi_config_save");
+                        // The proposed name carries the serial as the form shows it.
+                        Assert.StartsWith("Passport_12345_", dialogs.Proposed.Single());
+                    }
                     Assert.True(File.Exists(file));
 
                     // The detector changes: threshold 1 becomes 55.0.
