@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
@@ -137,6 +139,158 @@ namespace AtomConfigurator.Tests
                     App.Click(form, "tbm_reset_motohours");
                     Assert.True(Detector.Wait(() => App.LogText(form).Contains("Наработка была сброшена"), 20000));
                     Assert.Contains(detector.Writes(), w => w.Item1 == 12 && w.Item2 == 0x7A47);
+                }
+                finally { App.Stop(form); }
+            }
+        }
+
+        [Fact]
+        public void SerialNumberWriteReachesTheDetector()
+        {
+            using (Detector detector = new Detector())
+            {
+                FormMainView form = App.MainWindow(serviceUser: true);
+                try
+                {
+                    App.Connect(form);
+                    App.Field<TextBox>(form, "Lite_textBox_serial").Text = "131073";
+                    App.Click(form, "btn_write_serial");
+                    Assert.True(Detector.Wait(() => App.LogText(form).Contains("Серийный номер записан в прибор"), 20000), App.LogText(form));
+                    var writes = detector.Writes();
+                    // Register 20 holds the high word, 21 the low word.
+                    int serial = writes.FindIndex(w => w.Item1 == 20 && w.Item2 == 2);
+                    Assert.True(serial >= 0 && writes[serial + 1].Equals(Tuple.Create(21, 1)), string.Join(" ", writes));
+                    Assert.True(writes.FindIndex(serial, w => w.Item1 == 12 && w.Item2 == 0xB0A0) > serial);
+                }
+                finally { App.Stop(form); }
+            }
+        }
+
+        [Fact]
+        public void FactorySettingsLoadOnlyInServiceMode()
+        {
+            using (Detector detector = new Detector())
+            {
+                FormMainView form = App.MainWindow();
+                try
+                {
+                    App.Connect(form);
+                    App.Click(form, "загрузитьЗаводскиеНастройкиToolStripMenuItem");
+                    Assert.Contains("Необходимо активировать сервисный режим", App.LogText(form));
+                    Detector.Wait(() => false, 1000);
+                    Assert.Empty(detector.Writes());
+
+                    App.Click(form, "tb_mode");
+                    Assert.True(Detector.Wait(() => App.Field<ToolStripButton>(form, "tb_mode").Text == "В рабочий", 20000));
+                    App.Click(form, "загрузитьЗаводскиеНастройкиToolStripMenuItem");
+                    Assert.True(Detector.Wait(() => detector.Writes().Contains(Tuple.Create(12, 0xCE4B)), 20000), string.Join(" ", detector.Writes()));
+                    App.WaitPolling(form);
+                    App.Click(form, "сохранитьЗаводскиеНастройкиToolStripMenuItem");
+                    Assert.True(Detector.Wait(() => detector.Writes().Contains(Tuple.Create(12, 0xABCE)), 20000), string.Join(" ", detector.Writes()));
+                }
+                finally { App.Stop(form); }
+            }
+        }
+
+        [Fact]
+        public void ChannelChoiceOnATwoChannelDevice()
+        {
+            using (Detector detector = new Detector("H 0 0x2202", "H 115 2"))
+            {
+                FormMainView form = App.MainWindow();
+                try
+                {
+                    App.Connect(form);
+                    Assert.True(App.Field<GroupBox>(form, "groupBox_LN").Visible);
+                    ComboBox channel = App.Field<ComboBox>(form, "cbChannel");
+                    Assert.Equal(2, channel.Items.Count);
+                    channel.SelectedIndex = 1;
+                    Assert.True(Detector.Wait(() => detector.Writes().Contains(Tuple.Create(12, 0x2202)), 20000), string.Join(" ", detector.Writes()));
+                }
+                finally { App.Stop(form); }
+            }
+        }
+
+        [Fact]
+        public void HardwareVersionWriteLeavesTheWindowWorking()
+        {
+            // Bit 7 of register 3: the detector is in service mode.
+            using (Detector detector = new Detector("H 3 0x80"))
+            {
+                FormMainView form = App.MainWindow();
+                try
+                {
+                    App.Connect(form);
+                    // Only the UI thread may touch a control: the worker reports its log lines.
+                    Control.CheckForIllegalCrossThreadCalls = true;
+                    // The editor shows on a double click on the hardware version.
+                    typeof(FormMainView).GetMethod("label_hwdat_DoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(form, new object[] { App.Field<Label>(form, "label_hwdat"), EventArgs.Empty });
+                    App.Field<MaskedTextBox>(form, "tbHWdat").Text = "12";
+                    App.Click(form, "button1");
+                    Assert.True(Detector.Wait(() => App.LogText(form).Contains("Запись аппаратной версии датчика завершена"), 20000), App.LogText(form));
+                    App.WaitPolling(form);
+                    var writes = detector.Writes();
+                    int version = writes.IndexOf(Tuple.Create(17, 12));
+                    Assert.True(version >= 0 && writes.IndexOf(Tuple.Create(12, 0xABFE)) > version, string.Join(" ", writes));
+                    Assert.DoesNotContain("Произошла ошибка", App.LogText(form));
+                }
+                finally { Control.CheckForIllegalCrossThreadCalls = false; App.Stop(form); }
+            }
+        }
+
+        [Fact]
+        public void AdditionalValuesShowWhatTheDetectorSends()
+        {
+            using (new Detector())
+            {
+                FormMainView form = App.MainWindow();
+                try
+                {
+                    App.Connect(form);
+                    string value = null;
+                    // The window is modal: it is read and closed from another thread, as a user would.
+                    Thread user = new Thread(() =>
+                    {
+                        Func<FormAdvancedConfig> shown = () => Application.OpenForms.OfType<FormAdvancedConfig>().FirstOrDefault(f => f.Visible);
+                        Detector.Wait(() => shown() != null, 10000);
+                        FormAdvancedConfig advanced = shown();
+                        if (advanced == null) return;
+                        advanced.Invoke((MethodInvoker)delegate
+                        {
+                            value = App.Field<DataGridView>(advanced, "dataGridView_values").Rows.Cast<DataGridViewRow>()
+                                .Where(r => (string)r.Cells[0].Value == "СЕНСОР. Напряжение 3 В").Select(r => r.Cells[1].Value.ToString()).FirstOrDefault();
+                            advanced.Close();
+                        });
+                    });
+                    user.Start();
+                    App.Click(form, "tbm_additional");
+                    user.Join();
+                    Assert.Equal("3000", value);
+                }
+                finally { App.Stop(form); }
+            }
+        }
+
+        [Fact]
+        public void ClosingWhilePollingAsksFirst()
+        {
+            using (new Detector())
+            {
+                FormMainView form = App.MainWindow();
+                try
+                {
+                    App.Connect(form);
+                    using (DialogDriver dialogs = new DialogDriver { AnswerNo = true })
+                    {
+                        form.Close();
+                        Assert.True(dialogs.Said("Идет обмен данными"), string.Join("|", dialogs.Messages));
+                    }
+                    Assert.True(form.Visible);
+                    // The exchange goes on: a refresh is still read.
+                    form.textBox_logs.Clear();
+                    App.Click(form, "tb_refresh");
+                    Assert.True(Detector.Wait(() => App.LogText(form).Contains("Конфигурационные значения обновлены"), 20000), App.LogText(form));
                 }
                 finally { App.Stop(form); }
             }
