@@ -36,7 +36,6 @@ namespace AtomConfigurator
         {
             InitializeComponent();
 
-            bworker.RunWorkerAsync();
             result = 0;
 
             // A configuration ID with high byte 0x40 expects 48 blocks, all others 256; the item
@@ -51,6 +50,12 @@ namespace AtomConfigurator
                 numPkt = 256;
                 Program.archive.num_items = 1952;
             }
+        }
+
+        private void FormFileRecieve_Load(object sender, EventArgs e)
+        {
+            // Режим вызывающий задаёт после конструктора, поэтому обмен начинается при открытии окна.
+            bworker.RunWorkerAsync();
         }
 
        
@@ -145,6 +150,7 @@ namespace AtomConfigurator
 
             catch (Exception)
             {
+                result = 0;
                 if (mode == 2)
                     Program.hFileDataLog.fs.Close();
                 mbc.Close();
@@ -220,6 +226,7 @@ namespace AtomConfigurator
             Name = "FormFileRecieve";
             Text = "FormFileRecieve";
             FormClosed += new FormClosedEventHandler(FormFileRecieve_FormClosed);
+            Load += new EventHandler(FormFileRecieve_Load);
             ResumeLayout(false);
         }
     }

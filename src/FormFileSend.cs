@@ -105,9 +105,9 @@ namespace AtomConfigurator
                     int cnt = 0, nakCnt;
                     int i, len;
                     UInt16 crc;
-                    // A partial last block still gets sent: 2500 bytes gives 2 here, yet blocks 1
-                    // to 3 go out.
-                    int num_pkt = (int)Program.hFileFirmware.fs.Length / 1024;
+                    // One less than the block count: 2500 bytes gives 2 here and blocks 1 to 3 go
+                    // out, 2048 bytes gives 1 and blocks 1 and 2.
+                    int num_pkt = (int)(Program.hFileFirmware.fs.Length - 1) / 1024;
 
                     // Waits until the device answers with a single 'C'.
                     do
@@ -149,6 +149,8 @@ namespace AtomConfigurator
                             txBuf[1028] = (byte)(0xFF & (crc));
 
                             error = mbc_s.SendRcvPkt(txBuf, 1029, command, 1);
+                            // No reply counts as a NAK, so the block is sent again.
+                            if (error != 1) command[0] = (byte)xm.X_NAK;
                             // Counts consecutive NAKs; an ACK resets the count and any other reply
                             // leaves it as it is.
                             if (command[0] == 0x15) nakCnt++;
@@ -188,8 +190,10 @@ namespace AtomConfigurator
 
             }
 
-            catch (Exception)
+            catch (Exception er)
             {
+                MessageBox.Show("Ошибка записи: " + er.Message, " ", MessageBoxButtons.OK,
+            MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification);
             }
         }
 

@@ -268,15 +268,16 @@ namespace AtomConfigurator
                     dataGridView1.Rows[23].Cells[1].Value = Utils.listGasType.ElementAt(BitConverter.GetBytes(Program.hAtomConfig.Input_Sensor_Type)[0]) + " " + Utils.shortArrToAscii_Subscript(Program.hAtomConfig.Config_GasName);
 
                     // The string is built with the current culture's decimal separator so that
-                    // float.Parse also works where the separator is a comma. Example: 0x0206
-                    // becomes "2.6" or "2,6", and parses to 2.6.
+                    // float.Parse also works where the separator is a comma. The minor number takes
+                    // two digits, so 2.10 stays above 2.7. Example: 0x0206 becomes "2.06" or
+                    // "2,06", and parses to 2.06.
                     Char decimalSeparator = (Thread.CurrentThread.CurrentCulture.NumberFormat).NumberDecimalSeparator[0];
-                    sw_version = BitConverter.GetBytes(Program.hAtomConfig.Input_Version_Software)[1].ToString() + decimalSeparator + BitConverter.GetBytes(Program.hAtomConfig.Input_Version_Software)[0].ToString();
+                    sw_version = BitConverter.GetBytes(Program.hAtomConfig.Input_Version_Software)[1].ToString() + decimalSeparator + BitConverter.GetBytes(Program.hAtomConfig.Input_Version_Software)[0].ToString("D2");
 
                     float sw_version_of_program = float.Parse(sw_version);
                     // The BLE panel needs software 2.6 with build 8 or later, or any version from
                     // 2.7 up. This method only ever shows the panel and never hides it.
-                    if ((sw_version_of_program == 2.6f && Program.hAtomConfig.Input_Version_Build >= 8) || (sw_version_of_program >= 2.7f))
+                    if ((sw_version_of_program == 2.06f && Program.hAtomConfig.Input_Version_Build >= 8) || (sw_version_of_program >= 2.07f))
                     {
                         BLE_panel.Visible = true;
                     }

@@ -140,10 +140,10 @@ namespace AtomConfigurator
                 // Заполняем поля скорости, парности, БИТов и остальное по списку
                 byte indx = BitOperations.ShortToBytes(Program.hAtomConfig.Config_RS_AddressAndSpeed)[1];
                 COM_comboBox_parity.SelectedIndex = (indx & 0x0030) >> 4;
-                // The stop-bit choice sits in bit 6. In mod2 the list starts one entry later, so 1
-                // is subtracted here and added back in writeConfig.
+                // The stop-bit choice sits in bit 6, in mod2 in bits 6-7. In mod2 the list starts
+                // one entry later, so 1 is subtracted here and added back in writeConfig.
                 if (!mod2) COM_comboBox_sbits.SelectedIndex = ((indx & 0x0040) >> 6);
-                else COM_comboBox_sbits.SelectedIndex = ((indx & 0x0040) >> 6) - 1;
+                else COM_comboBox_sbits.SelectedIndex = ((indx & 0x00C0) >> 6) - 1;
                 // The speed index is stored offset by 2 in the low bits. writeConfig adds the 2
                 // back, so list index 3 is stored as 5.
                 COM_comboBox_portspeed.SelectedIndex = (indx - 2) & 0x07;
@@ -513,44 +513,46 @@ MessageBoxButtons.OK, MessageBoxIcon.Warning);
             atom.Config_Settings = Program.hAtomConfig.Config_Settings;
 
             //Сохраняем в AtomConfig введенные данные  
-            atom.Config_Limit1 = (ushort)(((float)(Lite_numericUpDown_limit1.Value) * mnog));
-            atom.Config_Limit2 = (ushort)(((float)(Lite_numericUpDown_limit2.Value) * mnog));
-            atom.Config_Limit3 = (ushort)(((float)(Lite_numericUpDown_limit3.Value) * mnog));
+            // Each scaled product is rounded before the cast: with two decimals 1.17 * 100 is
+            // 116.99… in float and would be cut to 116.
+            atom.Config_Limit1 = (ushort)Math.Round(((float)(Lite_numericUpDown_limit1.Value) * mnog));
+            atom.Config_Limit2 = (ushort)Math.Round(((float)(Lite_numericUpDown_limit2.Value) * mnog));
+            atom.Config_Limit3 = (ushort)Math.Round(((float)(Lite_numericUpDown_limit3.Value) * mnog));
             //Направление превышения порога(0-больше, 1-меньше)
             atom.Config_Limit1 = (ushort)BitOperations.setBit((uint)(atom.Config_Limit1), 15, (byte)(Lite_comboBox_limit1.SelectedIndex));
             atom.Config_Limit2 = (ushort)BitOperations.setBit((uint)atom.Config_Limit2, 15, (byte)Lite_comboBox_limit2.SelectedIndex);
             // The byte order mirrors the read side: hist2 goes to element 0 and hist1 to element
             // 1.
-            atom.Config_Histerezis = BitOperations.BytesToShort((byte)((float)(Lite_numericUpDown_hist2.Value) * mnog), (byte)((float)(Lite_numericUpDown_hist1.Value) * mnog));
+            atom.Config_Histerezis = BitOperations.BytesToShort((byte)Math.Round((float)(Lite_numericUpDown_hist2.Value) * mnog), (byte)Math.Round((float)(Lite_numericUpDown_hist1.Value) * mnog));
             atom.Config_TimeLimit = BitOperations.BytesToShort((byte)(Lite_numericUpDown_timelimit2.Value), ((byte)Lite_numericUpDown_timelimit1.Value));
-            atom.Config_Limit3_param = BitOperations.BytesToShort((byte)(Lite_numericUpDown_timelimit3.Value), (byte)((float)(Lite_numericUpDown_hist3.Value) * mnog));
+            atom.Config_Limit3_param = BitOperations.BytesToShort((byte)(Lite_numericUpDown_timelimit3.Value), (byte)Math.Round((float)(Lite_numericUpDown_hist3.Value) * mnog));
             atom.Config_TimeReset = (ushort)Lite_numericUpDown_timereset.Value;
             // This is the inverse of the /100 on read: 4.00 is written as 400.
             atom.Config_KoeffScale = (ushort)((Lite_numericUpDown_scale_coeff.Value) * 100);
             atom.Config_Iout_Init = (ushort)((Lite_numericUpDown_I_init.Value) * 100);
             atom.Config_Iout_Service = (ushort)((Lite_numericUpDown_I_service.Value) * 100);
-            atom.Config_Iout_Measure = (ushort)((Program.hAtomConfig.Config_Iout_Measure)* 100);
+            atom.Config_Iout_Measure = Program.hAtomConfig.Config_Iout_Measure;
             // Остальные поля
             atom.Config_Calib_Mode = Program.hAtomConfig.Config_Calib_Mode;
-            atom.Config_Calib_MagnetConc = (ushort)((float)(Lite_numericUpDown_MagCalib.Value) * mnog);
+            atom.Config_Calib_MagnetConc = (ushort)Math.Round((float)(Lite_numericUpDown_MagCalib.Value) * mnog);
             atom.Config_Calib_Conc = Program.hAtomConfig.Config_Calib_Conc;
 
             // записываем пороги
-            atom.Config_DeadZone = (ushort)(((float)(Lite_numericUpDown_deadzone.Value) * mnog));
-            atom.Config_ValueHigh = (ushort)(((float)(numericUpDown_ValueHigh.Value) * mnog));
-            atom.Config_Point20mA = (int)(((float)(Lite_numericUpDown_point_20mA.Value) * mnog));
+            atom.Config_DeadZone = (ushort)Math.Round(((float)(Lite_numericUpDown_deadzone.Value) * mnog));
+            atom.Config_ValueHigh = (ushort)Math.Round(((float)(numericUpDown_ValueHigh.Value) * mnog));
+            atom.Config_Point20mA = (int)Math.Round(((float)(Lite_numericUpDown_point_20mA.Value) * mnog));
             //перевод диапазона в корректную единицу измерения
             float div = 0;
             // This uses the same divisor as the read side, so the range round-trips independently
             // of mnog.
             div = (float)Math.Pow(10, Program.hAtomConfig.Config_Unit_2 >> 8);
-            atom.Config_RangeMeasure = (int)(((float)(numUD_Range_mass_unit.Value) * div));
+            atom.Config_RangeMeasure = (int)Math.Round(((float)(numUD_Range_mass_unit.Value) * div));
             // записываем серийник
             UInt32 serial = UInt32.Parse(Lite_textBox_serial.Text);
-            // The serial is split with the low word in element 0 and the high word in element 1.
+            // The serial is split with the high word in element 0 and the low word in element 1.
             // This is the reverse of ShortsToInteger(Hi, Lo) on read.
-            atom.Config_Serial_Lo = BitOperations.IntegerToShorts((int)serial)[0];
-            atom.Config_Serial_Hi = BitOperations.IntegerToShorts((int)serial)[1];
+            atom.Config_Serial_Lo = BitOperations.IntegerToShorts((int)serial)[1];
+            atom.Config_Serial_Hi = BitOperations.IntegerToShorts((int)serial)[0];
             atom.Config_Unit_2 = Program.hAtomConfig.Config_Unit_2;
             // The gas name is passed as text, including text typed into the editable combo.
             atom.GazTarget = cbGaz.Text;

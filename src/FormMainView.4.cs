@@ -83,7 +83,7 @@ namespace AtomConfigurator
                     UpdateOperDeviceValues();
                     changeServerStatus(eAppState.OfflineMode);
                 }
-                catch (IOException io)
+                catch (Exception io)
                 {
                     MessageBox.Show("Ошибка открытия файла паспорта. " + io.Message);
                     return;
@@ -428,8 +428,8 @@ namespace AtomConfigurator
                             Thread.Sleep(200);
                             // The step keeps polling inputs every 200 ms without changing
                             // CURRENT_ACTION, so the move to the next step must come from outside
-                            // this loop.
-                            continue;
+                            // this loop. Each good poll clears the error count.
+                            break;
                         case eAction.CALIB_START_4mA:
                             ModbusOperations.writeCodeToDevice(0x0003, 0x0080);
                             Thread.Sleep(200);
@@ -505,9 +505,9 @@ namespace AtomConfigurator
 
                             // Bits 8-9 of Config_Settings give the power of ten that turns the
                             // entered concentration into an integer. Example: VALUE_CALIB 2.5 with
-                            // bits 8-9 equal to 2 gives 2.5 * 100 = 250. The float-to-ushort cast
-                            // drops any fraction left over.
-                            Program.hAtomConfig.Config_Calib_Conc = (ushort)(VALUE_CALIB * (ushort)Math.Pow(10.0, (double)((Program.hAtomConfig.Config_Settings & 0x0300) >> 8)));
+                            // bits 8-9 equal to 2 gives 2.5 * 100 = 250. The product is rounded
+                            // before the cast, so 1.17 gives 117, not 116.
+                            Program.hAtomConfig.Config_Calib_Conc = (ushort)Math.Round(VALUE_CALIB * (ushort)Math.Pow(10.0, (double)((Program.hAtomConfig.Config_Settings & 0x0300) >> 8)));
                             ModbusOperations.executeCalibrate(Program.hAtomConfig);
                             // TMP_MODBUS_ADDR holds the address saved by CALIB_CONC_START; it is
                             // put back only when FLAG_BROADCAST_CALIB is set.
@@ -526,7 +526,7 @@ namespace AtomConfigurator
                                 worker.ReportProgress(15);
                                 CURRENT_ACTION = eAction.CALIB_OPEN;
                             }
-                            continue;
+                            break;
                         case eAction.CALIB_ZERO_CONTINUE:
                             ModbusOperations.executeCalibrateZero();
                             if (FLAG_BROADCAST_CALIB) Program.MODBUS_ADDRESS = TMP_MODBUS_ADDR;
@@ -544,7 +544,7 @@ namespace AtomConfigurator
 
                                 worker.ReportProgress(18);
                             }
-                            continue;
+                            break;
                         case eAction.CALIB_TEST_4mA:
                             if (((Program.hAtomConfig.Config_State & 128) >> 7) != 1)
                             {
@@ -599,7 +599,7 @@ namespace AtomConfigurator
                                 if (((Program.hAtomConfig.Config_State & 128) >> 7) != 1)
                                     ModbusOperations.writeCodeToDevice(0x0003, 0x0080);
                                 Thread.Sleep(200);
-                                ModbusOperations.writeCodeToDevice(0x000C, 0x7A47);
+                                ModbusOperations.writeCodeToDevice(0x000C, 0x0770);
                                 ModbusOperations.readConfigValues(ref Program.hAtomConfig);
                                 Thread.Sleep(200);
                                 worker.ReportProgress(24, "Наработка была сброшена");
@@ -727,9 +727,9 @@ namespace AtomConfigurator
                             Thread.Sleep(300);
                             continue;
                     }
-                    // Only cases that end with break reach this reset. Cases ending with continue
-                    // leave ERROR_COUNT as it was, so their failures add up across passes even
-                    // when successful steps come in between.
+                    // Only cases that end with break reach this reset, among them the repeating
+                    // calibration waits. One-shot cases ending with continue leave ERROR_COUNT
+                    // as it was.
                     Program.ERROR_COUNT = 0;
                 }
                 catch (Exception er)

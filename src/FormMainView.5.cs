@@ -353,8 +353,9 @@ namespace AtomConfigurator
             discret_mod2 = (byte)nudDiscret.Value;
             // The upper range goes to the device as a scaled integer: 10^discreteness * range. For
             // example, discreteness 2 and range 4.5 give 450. The product has to fit in a ushort
-            // (at most 65535).
-            top_range_mod2 = (ushort)((Math.Pow(10, (double)nudDiscret.Value)) * (double)nudRange.Value);
+            // (at most 65535). The product is rounded before the cast: 1.15 * 100 is 114.99… in
+            // double.
+            top_range_mod2 = (ushort)Math.Round((Math.Pow(10, (double)nudDiscret.Value)) * (double)nudRange.Value);
         }
 
         private void rbLel_CheckedChanged(object sender, EventArgs e)
@@ -427,11 +428,11 @@ namespace AtomConfigurator
                     return_register |= (short)(i << 4);
                     break;
                 }
-                if (mb.sp.StopBits == StopBits.One)
-                    return_register |= (0x40 & 0xff);
-                if (mb.sp.StopBits == StopBits.Two)
-                    return_register |= (0x80 & 0xFF);
             }
+            if (mb.sp.StopBits == StopBits.One)
+                return_register |= (0x40 & 0xff);
+            if (mb.sp.StopBits == StopBits.Two)
+                return_register |= (0x80 & 0xFF);
             return return_register;
         }
 
@@ -480,7 +481,7 @@ namespace AtomConfigurator
                         Program.archive.Create(openFileDialog1.FileName);
                         break;
                     case 2:
-                        Program.hFileDataLog.fs = System.IO.File.OpenWrite(openFileDialog1.FileName);
+                        Program.hFileDataLog.fs = System.IO.File.Create(openFileDialog1.FileName);
                         break;
                 }
                 // The receive action is set, then the dialog opens after a 2 s pause.
@@ -688,16 +689,18 @@ namespace AtomConfigurator
                 return;
             }
 
-            // Recording starts and the item is checked only if a file was chosen. OpenWrite
-            // overwrites from the start of an existing file without truncating it.
+            // Recording starts and the item is checked only if a file was chosen. An existing
+            // file is emptied first.
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 ((ToolStripMenuItem)tb_service.DropDownItems["ArhivToolStripMenuItem"]).CheckState = CheckState.Checked;
                 string message = @"Старт запись архива " + openFileDialog1.FileName;
-                Program.hFileValueLog.fs = System.IO.File.OpenWrite(openFileDialog1.FileName);
+                Program.hFileValueLog.fs = System.IO.File.Create(openFileDialog1.FileName);
                 Program.hFileValueLog.logOn = true;
                 Program.printLog(message, 0);
             }
+            else
+                ((ToolStripMenuItem)tb_service.DropDownItems["ArhivToolStripMenuItem"]).CheckState = CheckState.Unchecked;
         }
 
     }

@@ -314,7 +314,7 @@ namespace AtomConfigurator {
     /// of the device feature mask for older firmware.
     /// </summary>
     private void parseVersion() {
-      string strDecSep = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator;
+      string strDecSep = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
       // On a little-endian machine, byte 1 is the high byte and byte 0 the low byte. The build is
       // appended straight after the low byte, so it adds digits to the fractional part. Example:
       // bytes 5 and 2 with build 3 give "5.23", which is 5.23.

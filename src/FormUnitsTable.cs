@@ -198,6 +198,7 @@ namespace AtomConfigurator
             ModbusOperations.readConfigValues(ref Program.hAtomConfig);
             ModbusOperations.readUnitsTable(ref Program.hAtomConfig);
             ModbusOperations.readValueHighMeausure_readLimit3Enable(ref Program.hAtomConfig);
+            cbLimit3.SelectedIndex = Program.hAtomConfig.Config_Limit3_enable != 0 ? 1 : 0;
             this.updateTable();
         }
 
@@ -345,9 +346,8 @@ namespace AtomConfigurator
                 for (int i = 0; i < 6; i++)
                 {
                     ws.Cells[i + 1, 0] = new Cell(lstUnits[i]);
-                    // The cast to short shows multipliers above 32767 as negative: 40000 is saved
-                    // as -25536.
-                    ws.Cells[i + 1, 1] = new Cell((short)uint.Parse(dg_units.Rows[i].Cells[1].Value.ToString()));
+                    // Multipliers go out as int, so 40000 is saved as 40000.
+                    ws.Cells[i + 1, 1] = new Cell((int)uint.Parse(dg_units.Rows[i].Cells[1].Value.ToString()));
                     ws.Cells[i + 1, 2] = new Cell((short)uint.Parse(dg_units.Rows[i].Cells[2].Value.ToString()));
                     ws.Cells[i + 1, 3] = new Cell((short)uint.Parse(dg_units.Rows[i].Cells[3].Value.ToString()));
                 }
@@ -439,7 +439,8 @@ namespace AtomConfigurator
             {
                 ValueHighMeausure.Value = (decimal)(65535.0 / diskr_value);
             }
-            ModbusOperations.writeValueHighMeausure((ushort)((float)ValueHighMeausure.Value * diskr_value), diskr);
+            // Adding 0.5 rounds to nearest, as for the info-channel coefficient: 1.17 at d = 2 is 117.
+            ModbusOperations.writeValueHighMeausure((ushort)(0.5 + (float)ValueHighMeausure.Value * diskr_value), diskr);
             ModbusOperations.writeLimit3_enable((ushort)cbLimit3.SelectedIndex);
             // Only the low byte is sent although the control allows more, so 300 is written as 44.
             ModbusOperations.writeFilterParam((ushort)((int)FilterSize.Value & 0xFF));

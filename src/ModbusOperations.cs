@@ -38,8 +38,10 @@ namespace AtomConfigurator
                 }
                 catch (Exception)
                 {
-                    // With the broadcast address no device replies, so the failed read is ignored.
-                    // For any other address the failure goes to the caller.
+                    // With the broadcast address no device replies, so the failed read is ignored
+                    // and nothing left from an earlier read is decoded. For any other address the
+                    // failure goes to the caller.
+                    aReadedRegs = null;
                     if (Program.MODBUS_ADDRESS != BROADCAST_ADDRESS)
                         throw;
                 }
@@ -75,7 +77,7 @@ namespace AtomConfigurator
 
                     sCurrentValues.Config_KoeffScale_Sensor = aReadedRegs[24];// 24 коэффициент шкалы сенсора
                     sCurrentValues.Config_ADC_Lo = aReadedRegs[25];
-                    sCurrentValues.Config_ADC_Lo = aReadedRegs[26];
+                    sCurrentValues.Config_ADC_Hi = aReadedRegs[26];
                     sCurrentValues.Config_SensorType = aReadedRegs[27];
                     sCurrentValues.Config_Ky_Rn = aReadedRegs[28];
                     sCurrentValues.Config_Bias = aReadedRegs[29];
@@ -227,6 +229,7 @@ namespace AtomConfigurator
                 }
                 catch (Exception)
                 {
+                    aReadedRegs = null;
                     if (Program.MODBUS_ADDRESS != BROADCAST_ADDRESS)
                         throw;
                 }
@@ -941,12 +944,13 @@ namespace AtomConfigurator
                 }
                 catch (Exception)
                 {
+                    Modbus.AttemptsModbus = tempValue;
                     if (Program.MODBUS_ADDRESS != BROADCAST_ADDRESS)
                         throw;
                 }
 
-                // Restores the caller's retry count, so only the reset write runs with zero
-                // attempts.
+                // Restores the caller's retry count, as the catch above does on a failed write, so
+                // only the reset write runs with zero attempts.
                 Modbus.AttemptsModbus = tempValue;
 
                 Program.hConnection.ClosePort();
@@ -1391,8 +1395,9 @@ namespace AtomConfigurator
                 {
                     //Registry
                     aReadedRegs = new ushort[2];
-                    aReadedRegs[0] = sCurrentValues.Config_Serial_Lo;
-                    aReadedRegs[1] = sCurrentValues.Config_Serial_Hi;
+                    // Register 20 takes the high word and 21 the low word, as readConfigValues reads them.
+                    aReadedRegs[0] = sCurrentValues.Config_Serial_Hi;
+                    aReadedRegs[1] = sCurrentValues.Config_Serial_Lo;
                     Modbus.WriteRegisters(Program.hConnection.Port, Program.MODBUS_ADDRESS, 20, aReadedRegs);
                 }
                 catch (Exception)

@@ -43,7 +43,7 @@ namespace AtomConfigurator
         {
             try
             {
-                using (FileStream fs = File.OpenWrite(filename))
+                using (FileStream fs = File.Create(filename))
                 {
                     BinaryFormatter bf = new BinaryFormatter();
                     bf.Serialize( fs, passport );
@@ -62,6 +62,7 @@ namespace AtomConfigurator
                 using (FileStream fs = File.OpenRead(filename))
                 {
                     BinaryFormatter bf = new BinaryFormatter();
+                    bf.Binder = new PassportBinder();
                     return (Utils.sPassport)bf.Deserialize(fs);
                 }
             }
@@ -69,6 +70,22 @@ namespace AtomConfigurator
             {
                 // Пересылка исключения на обработку выше
                 throw;
+            }
+        }
+        /// <summary>
+        /// Паспорт читается только из своих типов: структуры паспорта, строки и массивы UInt16.
+        /// </summary>
+        private sealed class PassportBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            private static readonly Type[] allowed = { typeof(Utils.sPassport), typeof(Utils.structAtomConfig),
+                typeof(Utils.structSensorUsage), typeof(Utils.structMipexUsage), typeof(string), typeof(UInt16[]), typeof(UInt16[,]) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = allowed.FirstOrDefault(t => t.FullName == typeName);
+                if (type == null)
+                    throw new System.Runtime.Serialization.SerializationException("Недопустимый тип в файле паспорта: " + typeName);
+                return type;
             }
         }
         /////////////////////////////////////////////////////////////////////////////////    

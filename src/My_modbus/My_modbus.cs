@@ -23,6 +23,10 @@ namespace My_modbus
         /// </summary>
         byte[] writelog;
         public const uint UINT_MAX = 0xffffffff;		// max value for unsigned int
+        /// <summary>
+        /// Сколько ждать ответа по UDP, мс.
+        /// </summary>
+        public const int UdpReceiveTimeout = 1000;
         public ushort id_transaction;
 
         public my_modbus()
@@ -401,6 +405,7 @@ namespace My_modbus
                     sp.Write(message, 0, message.Length);
                     writelog = message;
                     GetResponse(ref InMessage);
+                    readlog = InMessage;
                 }
                 catch (System.Exception err)
                 {
@@ -728,7 +733,7 @@ namespace My_modbus
             String message = "";
             try
             {
-                // readlog is a fixed 100-byte buffer, so the dump always has 100 entries.
+                // readlog holds the last reply SendFc3 read; before any, 100 zero bytes.
                 for (int i = 0; i < readlog.Length; i++)
                 {
                     // Only base 16 is zero-padded to two digits. Bases 10 and 2 are not padded,
@@ -907,7 +912,7 @@ namespace My_modbus
                 if (CheckResponse(message))
                 {
                     //Response is good
-                    size_file=Convert.ToUInt32(message[5].ToString("X")+ message[4].ToString("X")+ message[3].ToString("X") + message[2].ToString("X"),16);
+                    size_file=Convert.ToUInt32(message[5].ToString("X2")+ message[4].ToString("X2")+ message[3].ToString("X2") + message[2].ToString("X2"),16);
                     // A size of 0xFFFFFFFF (UINT_MAX) from the device means the file does not
                     // exist.
                     if(size_file!= UINT_MAX)
@@ -961,7 +966,7 @@ namespace My_modbus
                         sp.Write(Outmessage, 0, Outmessage.Length);
                         GetResponse(ref InMessage);
                     }
-                    catch { modbusStatus = "Ошибка чтения порции " + (i + 1); }
+                    catch { modbusStatus = "Ошибка чтения порции " + (i + 1); return false; }
                     byte[] message = new byte[bytes];
                     // Record data starts after the 6-byte reply header. The parser sees only these
                     // bytes.
@@ -1006,7 +1011,7 @@ namespace My_modbus
                     // Bytes 2 and 3 of the reply set the size of the following portions in place
                     // of 192. A zero stops the loop early. When i reaches add_bytes, byte_fin
                     // still overrides it.
-                    bytes = Convert.ToInt16(InMessage[2].ToString("X") + InMessage[3].ToString("X"),16);
+                    bytes = Convert.ToInt16(InMessage[2].ToString("X2") + InMessage[3].ToString("X2"),16);
                     if (bytes == 0) break;
                 }
                 modbusStatus = "Файл считан";
@@ -1144,7 +1149,8 @@ namespace My_modbus
                 if (udp)
                 {
                     // The constructor sets a default remote host. Connect below replaces it with
-                    // IPaddress:ports, so datagrams go there.
+                    // IPaddress:ports, so datagrams go there. The previous client is closed first.
+                    if (UDPServer != null) UDPServer.Close();
                     UDPServer = new UdpClient("192.168.0.5", 5002);
                     endp = new IPEndPoint(IPAddress.Parse(IPaddress), ports);
                     byte[] OutMessage = new byte[12];
@@ -1167,15 +1173,16 @@ namespace My_modbus
                     UDPServer.Connect(endp);
                     UDPServer.Send(OutMessage, OutMessage.Length);
                     byte j = 0;
-                    // No receive timeout is set, so Receive blocks until a datagram arrives. The
-                    // array allocated above is replaced by the received one.
+                    // Receive waits at most ReceiveTimeout, then throws. The array allocated above
+                    // is replaced by the received one.
+                    UDPServer.Client.ReceiveTimeout = UdpReceiveTimeout;
                     InMessage = UDPServer.Receive(ref endp);
                     // Register data starts at byte 9, after the 7-byte header, the function code
-                    // and the byte count. ToInt16 reads each pair in host byte order. values needs
+                    // and the byte count. Each pair is big-endian, high byte first. values needs
                     // room for (length - 9) / 2 entries.
                     for (int i = 9; i < InMessage.Length; i+=2)
                     {
-                        values[j] = BitConverter.ToInt16(InMessage, i);
+                        values[j] = (short)((InMessage[i] << 8) | InMessage[i + 1]);
                         j++;
                     }
                 }
@@ -1196,7 +1203,8 @@ namespace My_modbus
                 if (udp)
                 {
                     // The constructor sets IPaddress:ports as the default remote host, which Send
-                    // without an endpoint uses.
+                    // without an endpoint uses. The previous client is closed first.
+                    if (UDPServer != null) UDPServer.Close();
                     UDPServer = new UdpClient(IPaddress, ports);
                     endp = new IPEndPoint(System.Net.IPAddress.Parse(IPaddress), ports);
                     // идентификатор транзакции 
@@ -1210,6 +1218,8 @@ namespace My_modbus
                     OutMessage[5] = (byte)(7 + 2 * registers);
                     // адрес устройства 
                     OutMessage[6] = adres;
+                    // функция 16: запись группы регистров
+                    OutMessage[7] = 16;
                     // номер регистра 
                     OutMessage[8] = (byte)(start >> 8);
                     OutMessage[9] = (byte)(start);
@@ -1225,7 +1235,9 @@ namespace My_modbus
                     id_transaction++;
                     UDPServer.Send(OutMessage, 13 + 2 * registers);
                     byte[] InMessage = new byte[12];
-                    // The reply content is not examined; any datagram counts as success.
+                    // The reply content is not examined; any datagram counts as success, none
+                    // within ReceiveTimeout as a failure.
+                    UDPServer.Client.ReceiveTimeout = UdpReceiveTimeout;
                     InMessage = UDPServer.Receive(ref endp);
                 }
                 return true;
@@ -1244,6 +1256,7 @@ namespace My_modbus
                 byte[] OutMessage = new byte[13 + 2 * registers];
                 if (udp)
                 {
+                    if (UDPServer != null) UDPServer.Close();
                     UDPServer = new UdpClient(IPaddress, ports);
                     endp = new IPEndPoint(System.Net.IPAddress.Parse(IPaddress), ports);
                     // идентификатор транзакции 
@@ -1257,6 +1270,8 @@ namespace My_modbus
                     OutMessage[5] = (byte)(7 + 2 * registers);
                     // адрес устройства 
                     OutMessage[6] = adres;
+                    // функция 16: запись группы регистров
+                    OutMessage[7] = 16;
                     // номер регистра 
                     OutMessage[8] = (byte)(start >> 8);
                     OutMessage[9] = (byte)(start);
@@ -1272,6 +1287,7 @@ namespace My_modbus
                     id_transaction++;
                     UDPServer.Send(OutMessage, 13 + 2 * registers);
                     byte[] InMessage = new byte[12];
+                    UDPServer.Client.ReceiveTimeout = UdpReceiveTimeout;
                     InMessage = UDPServer.Receive(ref endp);
                 }
                 return true;

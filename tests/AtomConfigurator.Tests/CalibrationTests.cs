@@ -36,6 +36,9 @@ namespace AtomConfigurator.Tests
                     App.Click(calib, "btn_start_20mA");
                     Assert.True(Detector.Wait(() => App.Field<Button>(calib, "btn_apply_current").Enabled, 10000));
                     Assert.StartsWith("Калибровка 20мА началась", calib.label_status.Text);
+                    // Errors met earlier do not add up over a long wait: each good poll clears them.
+                    Program.ERROR_COUNT = Program.MAX_COUNT;
+                    Assert.True(Detector.Wait(() => Program.ERROR_COUNT == 0, 5000));
                     // 19,90 × 100 is 1989,99… in float: the current is sent rounded, not cut.
                     App.Field<NumericUpDown>(calib, "nud_measured").Value = 19.90m;
                     App.Click(calib, "btn_apply_current");
@@ -67,21 +70,22 @@ namespace AtomConfigurator.Tests
         [Fact]
         public void GasCalibrationWritesTheScaledConcentration()
         {
-            using (Detector detector = new Detector())
+            // Two decimals (Config_Settings bits 8-9 = 2); the concentration reads 12,50.
+            using (Detector detector = new Detector("H 4 0x0230", "I 272 1250"))
             {
                 FormMainView form = App.MainWindow();
                 try
                 {
                     App.Connect(form);
                     FormCalibrate calib = OpenCalibration(form);
-                    App.Field<NumericUpDown>(calib, "nud_gas_conc").Value = 50.5m;
+                    App.Field<NumericUpDown>(calib, "nud_gas_conc").Value = 16.05m;
                     App.Click(calib, "btn_calib_conc");
                     Assert.True(Detector.Wait(() => App.Field<Button>(calib, "btn_continue_conc").Enabled, 10000));
                     App.Click(calib, "btn_continue_conc");
                     Assert.True(Detector.Wait(() => calib.label_status.Text == "Калибровка концентрации завершена", 20000), calib.label_status.Text);
                     var writes = detector.Writes();
-                    // One decimal place (Config_Settings bits 8-9 = 1): 50.5 goes as 505.
-                    Assert.True(Index(writes, 13, 505, Index(writes, 12, 0x64C4)) > 0, string.Join(" ", writes));
+                    // 16,05 × 100 is 1604,99… in float: it goes as 1605, not cut to 1604.
+                    Assert.True(Index(writes, 13, 1605, Index(writes, 12, 0x64C4)) > 0, string.Join(" ", writes));
                     calib.Close();
                 }
                 finally { App.Stop(form); }

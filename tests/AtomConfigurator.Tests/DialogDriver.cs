@@ -9,7 +9,8 @@ namespace AtomConfigurator.Tests
 {
     /// <summary>
     /// Answers the message boxes and file dialogs that the program's handlers open, as a user
-    /// would: a message box is recorded and confirmed, a file dialog gets the next queued path.
+    /// would: a message box is recorded and confirmed, a file dialog gets the next queued path
+    /// (a null path cancels it).
     /// </summary>
     public sealed class DialogDriver : IDisposable
     {
@@ -58,9 +59,9 @@ namespace AtomConfigurator.Tests
                     {
                         ComboBox name = All(form).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
                         lock (Proposed) Proposed.Add(name.Text);
-                        name.Text = path;
-                        Button accept = form.AcceptButton as Button
-                            ?? All(form).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save");
+                        name.Text = path ?? "";
+                        Button accept = path == null ? All(form).OfType<Button>().First(b => b.Text == "Cancel")
+                            : form.AcceptButton as Button ?? All(form).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save");
                         accept.PerformClick();
                     });
                 }

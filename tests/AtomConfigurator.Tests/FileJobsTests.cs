@@ -106,7 +106,8 @@ namespace AtomConfigurator.Tests
         [Fact]
         public void UnitsTableExportThenImportGivesTheSameGrid()
         {
-            using (Detector detector = new Detector("H 128 5", "H 129 258", "H 134 0x2301"))
+            // A multiplier above 32767 (register 130), and a range with two decimals (register 123).
+            using (Detector detector = new Detector("H 128 5", "H 129 258", "H 130 40000", "H 134 0x2301", "H 123 0x0200"))
             {
                 App.UseDetectorPort();
                 string file = Path.Combine(detector.Dir, "units.xls");
@@ -131,6 +132,11 @@ namespace AtomConfigurator.Tests
                     for (int c = 1; c < 4; c++)
                         Assert.Equal(before[r][c - 1].ToString(), grid.Rows[r].Cells[c].Value.ToString());
                 Assert.NotEqual("0", grid.Rows[0].Cells[1].Value.ToString());
+
+                // 1,17 × 100 is 116,99… in float: the range is sent rounded, not cut.
+                App.Field<NumericUpDown>(units, "ValueHighMeausure").Value = 1.17m;
+                App.Click(units, "btn_write_2");
+                Assert.Contains(Tuple.Create(122, 117), detector.Writes());
                 units.Close();
             }
         }

@@ -40,12 +40,19 @@ namespace AtomConfigurator.Tests
             using (Detector detector = new Detector())
             {
                 string file = Path.Combine(detector.Dir, "values.csv");
+                // An earlier, longer file is replaced, not written over.
+                File.WriteAllText(file, new string('x', 10000));
                 FormMainView form = App.MainWindow(serviceUser: true);
                 try
                 {
                     App.Connect(form);
-                    using (new DialogDriver(file))
+                    using (new DialogDriver(null, file))
+                    {
+                        // A cancelled choice starts nothing; the next click asks again.
                         App.Click(form, "ArhivToolStripMenuItem");
+                        Assert.False(Program.hFileValueLog.logOn);
+                        App.Click(form, "ArhivToolStripMenuItem");
+                    }
                     Assert.True(Program.hFileValueLog.logOn);
                     Regex line = new Regex(@"^\d\d:\d\d:\d\d;\t12,5;\t25,3;$", RegexOptions.Multiline);
                     // The log file is held open while logging; it is read once logging stops.
@@ -53,6 +60,7 @@ namespace AtomConfigurator.Tests
                     App.Click(form, "ArhivToolStripMenuItem");
                     Assert.False(Program.hFileValueLog.logOn);
                     Assert.True(line.Matches(File.ReadAllText(file)).Count >= 2, File.ReadAllText(file));
+                    Assert.DoesNotContain("x", File.ReadAllText(file));
                 }
                 finally { App.Stop(form); }
             }
@@ -61,19 +69,22 @@ namespace AtomConfigurator.Tests
         [Fact]
         public void ParameterWriteReachesTheDetectorAndIsReadBack()
         {
-            using (Detector detector = new Detector())
+            // Two decimals (Config_Settings bits 8-9); measure current 4.20 mA.
+            using (Detector detector = new Detector("H 4 0x0230", "H 17 420"))
             {
                 FormMainView form = App.MainWindow();
                 try
                 {
                     App.Connect(form);
-                    App.Field<NumericUpDown>(form, "Lite_numericUpDown_limit1").Value = 33.3m;
+                    // 1,17 × 100 is 116,99… in float: the threshold is sent rounded, not cut.
+                    App.Field<NumericUpDown>(form, "Lite_numericUpDown_limit1").Value = 1.17m;
                     App.Click(form, "btn_write_param");
                     Assert.True(Detector.Wait(() => App.LogText(form).Contains("Параметры записаны"), 20000));
                     App.WaitPolling(form);
-                    Assert.Contains(detector.Writes(), w => w.Item1 == 7 && w.Item2 == 333);
-                    Assert.Equal(333, Program.hAtomConfig.Config_Limit1);
-                    Assert.Equal(33.3m, App.Field<NumericUpDown>(form, "Lite_numericUpDown_limit1").Value);
+                    Assert.Contains(detector.Writes(), w => w.Item1 == 7 && w.Item2 == 117);
+                    Assert.Contains(detector.Writes(), w => w.Item1 == 17 && w.Item2 == 420);
+                    Assert.Equal(117, Program.hAtomConfig.Config_Limit1);
+                    Assert.Equal(1.17m, App.Field<NumericUpDown>(form, "Lite_numericUpDown_limit1").Value);
                 }
                 finally { App.Stop(form); }
             }
@@ -82,12 +93,14 @@ namespace AtomConfigurator.Tests
         [Fact]
         public void PortWriteMovesTheDetectorToItsNewAddress()
         {
-            using (Detector detector = new Detector())
+            // Software 2.10: later than 2.7, so the service view offers the BLE choice.
+            using (Detector detector = new Detector("I 259 0x020A"))
             {
-                FormMainView form = App.MainWindow();
+                FormMainView form = App.MainWindow(serviceUser: true);
                 try
                 {
                     App.Connect(form);
+                    Assert.True(App.Field<Panel>(form, "BLE_panel").Visible);
                     App.Field<NumericUpDown>(form, "COM_numericUpDown_modbus_address").Value = 5;
                     App.Click(form, "btn_write_connections");
                     Assert.True(Detector.Wait(() => App.LogText(form).Contains("Конфигурация портов успешно записана"), 20000), App.LogText(form));
@@ -138,6 +151,12 @@ namespace AtomConfigurator.Tests
                     form.updateAdminMode();
                     App.Click(form, "tbm_reset_motohours");
                     Assert.True(Detector.Wait(() => App.LogText(form).Contains("Наработка была сброшена"), 20000));
+                    Assert.Contains(detector.Writes(), w => w.Item1 == 12 && w.Item2 == 0x0770);
+                    Assert.DoesNotContain(detector.Writes(), w => w.Item1 == 12 && w.Item2 == 0x7A47);
+                    // Saving the UIDs has a code of its own.
+                    App.WaitPolling(form);
+                    App.Click(form, "tbm_reset_uid");
+                    Assert.True(Detector.Wait(() => App.LogText(form).Contains("Новый UID был сохранен"), 20000));
                     Assert.Contains(detector.Writes(), w => w.Item1 == 12 && w.Item2 == 0x7A47);
                 }
                 finally { App.Stop(form); }

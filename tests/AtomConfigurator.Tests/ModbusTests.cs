@@ -12,11 +12,13 @@ namespace AtomConfigurator.Tests
         [Fact]
         public void ReadConfigValuesDecodesTheSeed()
         {
-            using (new Detector("H 114 1"))
+            using (new Detector("H 114 1", "H 25 6", "H 26 7"))
             {
                 App.UseDetectorPort();
                 ModbusOperations.readConfigValues(ref Program.hAtomConfig);
                 Assert.Equal(0x1002, Program.hAtomConfig.Config_ID);
+                Assert.Equal(6, Program.hAtomConfig.Config_ADC_Lo);
+                Assert.Equal(7, Program.hAtomConfig.Config_ADC_Hi);
                 Assert.Equal(200, Program.hAtomConfig.Config_Limit1);
                 Assert.Equal(0x4843, Program.hAtomConfig.Config_GasName[0]);
                 // Registers 113 (low) and 114 (high) form one 32-bit value.
@@ -40,6 +42,14 @@ namespace AtomConfigurator.Tests
                 Assert.Equal(333, Program.hAtomConfig.Config_Limit2);
                 Assert.Equal(7, Program.hAtomConfig.Config_DeadZone);
                 Assert.Equal(0x4F43, Program.hAtomConfig.Config_GasName[0]);
+
+                // The serial number 0x00020001 keeps its halves.
+                config.Config_Serial_Hi = 2;
+                config.Config_Serial_Lo = 1;
+                ModbusOperations.writeSerialValues(config);
+                ModbusOperations.readConfigValues(ref Program.hAtomConfig);
+                Assert.Equal(2, Program.hAtomConfig.Config_Serial_Hi);
+                Assert.Equal(1, Program.hAtomConfig.Config_Serial_Lo);
             }
         }
 
@@ -70,6 +80,11 @@ namespace AtomConfigurator.Tests
                 Exception e = Assert.ThrowsAny<Exception>(() => ModbusOperations.readConfigValues(ref Program.hAtomConfig));
                 Assert.IsType<TimeoutException>(e);
                 Assert.Contains("нет ответа", e.Message);
+
+                // A reset that gets no answer leaves the retry count as it found it.
+                ModbusLib.Modbus.AttemptsModbus = 1;
+                Assert.Throws<TimeoutException>(() => ModbusOperations.writeReset());
+                Assert.Equal(1, ModbusLib.Modbus.AttemptsModbus);
             }
         }
 

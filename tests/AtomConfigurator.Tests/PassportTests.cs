@@ -1,5 +1,8 @@
+using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Xunit;
 
@@ -52,6 +55,8 @@ namespace AtomConfigurator.Tests
         public void OfflinePassportFillsTheForm()
         {
             string file = Path.GetTempFileName();
+            // An earlier, longer file is replaced, not written over.
+            File.WriteAllBytes(file, new byte[100000]);
             Utils.sPassport passport = new Utils.sPassport(1);
             passport.AtomConfig.Config_ID = 0x2001;
             passport.AtomConfig.Config_Settings = 0x0130;
@@ -59,10 +64,22 @@ namespace AtomConfigurator.Tests
             passport.AtomConfig.Config_Limit1 = 123;
             passport.Sensor.U_5V = 4999;
             Utils.SavePassport(passport, file);
+            Assert.True(new FileInfo(file).Length < 100000);
+
+            // A file of other objects is refused before they are built, and the window says so.
+            string other = Path.GetTempFileName();
+            using (FileStream fs = File.Create(other))
+                new BinaryFormatter().Serialize(fs, new ArrayList { 1 });
+            Assert.IsType<SerializationException>(Record.Exception(() => Utils.LoadPassport(other)));
 
             FormMainView form = App.MainWindow();
             try
             {
+                using (DialogDriver dialogs = new DialogDriver(other))
+                {
+                    App.Click(form, "tb_open_offline");
+                    Assert.True(dialogs.Said("Ошибка открытия файла паспорта"));
+                }
                 using (new DialogDriver(file))
                     App.Click(form, "tb_open_offline");
                 Assert.Equal("AXIOM", App.Field<TextBox>(form, "tbTypeDevice").Text);
