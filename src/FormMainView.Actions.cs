@@ -308,12 +308,12 @@ namespace AtomConfigurator
                 ModbusOperations.readInputValues(ref Program.hAtomConfig, ref Program.hSensor, ref Program.hMipex);
                 Thread.Sleep(20);
                 ModbusOperations.readConfigValues(ref Program.hAtomConfig);
-                worker.ReportProgress(1);
+                worker.ReportProgress((int)eCodeReport.Connect);
                 Program.IS_RUNNING = true;
             }
             catch (Exception er)
             {
-                worker.ReportProgress(25, "Произошла ошибка при подключении: " + er.Message);
+                worker.ReportProgress((int)eCodeReport.Error, "Произошла ошибка при подключении: " + er.Message);
                 Program.IS_RUNNING = false;
                 return;
             }
@@ -330,7 +330,7 @@ namespace AtomConfigurator
                     // error counted without a reset ends the connection.
                     if (Program.ERROR_COUNT > Program.MAX_COUNT)
                     {
-                        worker.ReportProgress(25, "Превышено максимальное количество допустимых ошибок...Отключение.");
+                        worker.ReportProgress((int)eCodeReport.Error, "Превышено максимальное количество допустимых ошибок...Отключение.");
                         Program.IS_RUNNING = false;
                         break;
                     }
@@ -340,7 +340,7 @@ namespace AtomConfigurator
                         case eAction.READ_INPUT:
                             ModbusOperations.readInputValues(ref Program.hAtomConfig, ref Program.hSensor, ref Program.hMipex);
                             Thread.Sleep(100);
-                            worker.ReportProgress(2);
+                            worker.ReportProgress((int)eCodeReport.ReadInputs);
                             break;
                         case eAction.READ_HOLDS:
                             ModbusOperations.readConfigValues(ref Program.hAtomConfig);
@@ -350,7 +350,7 @@ namespace AtomConfigurator
                             ModbusOperations.readInputValues(ref Program.hAtomConfig, ref Program.hSensor, ref Program.hMipex);
                             ModbusOperations.readGazTable(ref Program.hAtomConfig);
                             Thread.Sleep(100);
-                            worker.ReportProgress(3);
+                            worker.ReportProgress((int)eCodeReport.ReadHolds);
                             // A full read is always followed by READ_HW and then READ_INPUT, which
                             // repeats until something else sets CURRENT_ACTION. nfirst_run records
                             // that one full read has finished.
@@ -371,7 +371,7 @@ namespace AtomConfigurator
                             Thread.Sleep(100);
                             ModbusOperations.writeCodeToDevice(0x0004, BLE_reg_switch); //комбобокс порта
                             Thread.Sleep(100);
-                            worker.ReportProgress(24, "Конфигурация портов успешно записана");
+                            worker.ReportProgress((int)eCodeReport.Message, "Конфигурация портов успешно записана");
                             CURRENT_ACTION = eAction.READ_HOLDS;
                             break;
                         case eAction.WRITE_SERIAL:
@@ -384,11 +384,11 @@ namespace AtomConfigurator
                                 }
                                 ModbusOperations.writeSerialValues(_config_ForSave);
                                 Thread.Sleep(200);
-                                worker.ReportProgress(24, "Серийный номер записан в прибор");
+                                worker.ReportProgress((int)eCodeReport.Message, "Серийный номер записан в прибор");
                             }
                             else
                             {
-                                worker.ReportProgress(24, "Невозможно записать серийный номер без сервисной учетной записи...");
+                                worker.ReportProgress((int)eCodeReport.Message, "Невозможно записать серийный номер без сервисной учетной записи...");
                             }
                             CURRENT_ACTION = eAction.READ_HOLDS;
                             break;
@@ -406,9 +406,9 @@ namespace AtomConfigurator
                                 ModbusOperations.writeCodeToDevice(0x0003, 0x0080);
                                 Thread.Sleep(300);
                             }
-                            worker.ReportProgress(24, "Запись параметров датчика");
+                            worker.ReportProgress((int)eCodeReport.Message, "Запись параметров датчика");
                             ModbusOperations.writeHoldValues(_config_ForSave);
-                            worker.ReportProgress(24, "Параметры записаны");
+                            worker.ReportProgress((int)eCodeReport.Message, "Параметры записаны");
 
                             if (FLAG_BROADCAST_WRITE && Program.MODBUS_ADDRESS == 0) Program.MODBUS_ADDRESS = TMP_MODBUS_ADDR;
                             FLAG_BROADCAST_WRITE = false;
@@ -419,11 +419,11 @@ namespace AtomConfigurator
                             ModbusOperations.readInputValues(ref Program.hAtomConfig, ref Program.hSensor, ref Program.hMipex);
                             counter_debug += "open";
                             Thread.Sleep(200);
-                            worker.ReportProgress(7);
+                            worker.ReportProgress((int)eCodeReport.Calib_Opened);
                             break;
                         case eAction.CALIB_WAIT:
                             ModbusOperations.readInputValues(ref Program.hAtomConfig, ref Program.hSensor, ref Program.hMipex);
-                            worker.ReportProgress(8);
+                            worker.ReportProgress((int)eCodeReport.Calib_Wait);
                             counter_debug += "wait";
                             Thread.Sleep(200);
                             // The step keeps polling inputs every 200 ms without changing
@@ -435,14 +435,14 @@ namespace AtomConfigurator
                             Thread.Sleep(200);
                             ModbusOperations.writeCodeToDevice(0x000C, 0x5530);
                             CURRENT_ACTION = eAction.CALIB_WAIT;
-                            worker.ReportProgress(9);
+                            worker.ReportProgress((int)eCodeReport.Calib_4mA_Start);
                             continue;
                         case eAction.CALIB_START_20mA:
                             ModbusOperations.writeCodeToDevice(0x0003, 0x0080);
                             Thread.Sleep(200);
                             ModbusOperations.writeCodeToDevice(0x000C, 0x55C3);
                             CURRENT_ACTION = eAction.CALIB_WAIT;
-                            worker.ReportProgress(11);
+                            worker.ReportProgress((int)eCodeReport.Calib_20mA_Start);
                             continue;
                         case eAction.CALIB_STOP_4mA:
                             // Register 0x0011 carries the current in hundredths of a milliamp; the
@@ -458,7 +458,7 @@ namespace AtomConfigurator
                             Thread.Sleep(500);
                             VALUE_CALIB = 4.0f;
                             CURRENT_ACTION = eAction.CALIB_TEST_4mA;
-                            worker.ReportProgress(10);
+                            worker.ReportProgress((int)eCodeReport.Calib_4mA_Stop);
                             Thread.Sleep(500);
                             continue;
                         case eAction.CALIB_STOP_20mA:
@@ -470,7 +470,7 @@ namespace AtomConfigurator
                             Thread.Sleep(500);
                             VALUE_CALIB = 20.0f;
                             CURRENT_ACTION = eAction.CALIB_TEST_20mA;
-                            worker.ReportProgress(12);
+                            worker.ReportProgress((int)eCodeReport.Calib_20mA_Stop);
                             Thread.Sleep(500);
                             continue;
                         case eAction.CALIB_CONC_START:
@@ -486,7 +486,7 @@ namespace AtomConfigurator
                             counter_debug += "concstart";
                             ModbusOperations.writeCodeToDevice(0x000C, 0x64C4);
                             CURRENT_ACTION = eAction.CALIB_WAIT;
-                            worker.ReportProgress(13);
+                            worker.ReportProgress((int)eCodeReport.Calib_Conc_Start);
                             continue;
                         case eAction.CALIB_ZERO_START:
                             if (FLAG_BROADCAST_CALIB && Program.MODBUS_ADDRESS != 0)
@@ -498,7 +498,7 @@ namespace AtomConfigurator
                             Thread.Sleep(1000);
                             ModbusOperations.writeCodeToDevice(0x000C, 0x185D);
                             CURRENT_ACTION = eAction.CALIB_WAIT;
-                            worker.ReportProgress(16);
+                            worker.ReportProgress((int)eCodeReport.Calib_Zero_Start);
                             continue;
                         case eAction.CALIB_CONC_CONTINUE:
                             counter_debug += "stop";
@@ -512,7 +512,7 @@ namespace AtomConfigurator
                             // TMP_MODBUS_ADDR holds the address saved by CALIB_CONC_START; it is
                             // put back only when FLAG_BROADCAST_CALIB is set.
                             if (FLAG_BROADCAST_CALIB) Program.MODBUS_ADDRESS = TMP_MODBUS_ADDR;
-                            worker.ReportProgress(14);
+                            worker.ReportProgress((int)eCodeReport.Calib_Conc_Continue);
                             CURRENT_ACTION = eAction.CALIB_CONC_STOP;
                             continue;
                         case eAction.CALIB_CONC_STOP:
@@ -523,14 +523,14 @@ namespace AtomConfigurator
                             // CALIB_OPEN.
                             if ((Program.hAtomConfig.Input_State_Lo & 0x0200) == 0)
                             {
-                                worker.ReportProgress(15);
+                                worker.ReportProgress((int)eCodeReport.Calib_Conc_Stop);
                                 CURRENT_ACTION = eAction.CALIB_OPEN;
                             }
                             break;
                         case eAction.CALIB_ZERO_CONTINUE:
                             ModbusOperations.executeCalibrateZero();
                             if (FLAG_BROADCAST_CALIB) Program.MODBUS_ADDRESS = TMP_MODBUS_ADDR;
-                            worker.ReportProgress(17);
+                            worker.ReportProgress((int)eCodeReport.Calib_Zero_Continue);
                             CURRENT_ACTION = eAction.CALIB_ZERO_STOP;
                             continue;
                         case eAction.CALIB_ZERO_STOP:
@@ -542,7 +542,7 @@ namespace AtomConfigurator
                             {
                                 CURRENT_ACTION = eAction.CALIB_OPEN;
 
-                                worker.ReportProgress(18);
+                                worker.ReportProgress((int)eCodeReport.Calib_Zero_Stop);
                             }
                             break;
                         case eAction.CALIB_TEST_4mA:
@@ -555,7 +555,7 @@ namespace AtomConfigurator
                             Thread.Sleep(100);
                             ModbusOperations.writeCodeToDevice(0x000C, 0x3535);
                             CURRENT_ACTION = eAction.CALIB_WAIT;
-                            worker.ReportProgress(20);
+                            worker.ReportProgress((int)eCodeReport.Test_4mA);
                             continue;
                         case eAction.CALIB_TEST_20mA:
                             if (((Program.hAtomConfig.Config_State & 128) >> 7) != 1)
@@ -567,7 +567,7 @@ namespace AtomConfigurator
                             Thread.Sleep(100);
                             ModbusOperations.writeCodeToDevice(0x000C, 0x3535);
                             CURRENT_ACTION = eAction.CALIB_WAIT;
-                            worker.ReportProgress(21);
+                            worker.ReportProgress((int)eCodeReport.Test_20mA);
                             continue;
                         case eAction.CALIB_TEST_XmA:
                             if (((Program.hAtomConfig.Config_State & 128) >> 7) != 1)
@@ -581,7 +581,7 @@ namespace AtomConfigurator
                             Thread.Sleep(100);
                             ModbusOperations.writeCodeToDevice(0x000C, 0x3535);
                             CURRENT_ACTION = eAction.CALIB_WAIT;
-                            worker.ReportProgress(22);
+                            worker.ReportProgress((int)eCodeReport.Test_XmA);
                             continue;
                         case eAction.CALIB_TEST_CANCEL:
                             ModbusOperations.writeCodeToDevice(0x000C, 0x0000);
@@ -589,7 +589,7 @@ namespace AtomConfigurator
                             ModbusOperations.writeCodeToDevice(0x0003, 0x0000);
                             Thread.Sleep(100);
                             CURRENT_ACTION = eAction.CALIB_OPEN;
-                            worker.ReportProgress(23);
+                            worker.ReportProgress((int)eCodeReport.Test_Cancel);
                             continue;
                         case eAction.RESET_MOTOHOURS:
                             if (FLAG_RENTARO_USER)
@@ -602,11 +602,11 @@ namespace AtomConfigurator
                                 ModbusOperations.writeCodeToDevice(0x000C, 0x0770);
                                 ModbusOperations.readConfigValues(ref Program.hAtomConfig);
                                 Thread.Sleep(200);
-                                worker.ReportProgress(24, "Наработка была сброшена");
+                                worker.ReportProgress((int)eCodeReport.Message, "Наработка была сброшена");
                             }
                             else
                             {
-                                worker.ReportProgress(24, "Недостаточно полномочий для сброса наработки");
+                                worker.ReportProgress((int)eCodeReport.Message, "Недостаточно полномочий для сброса наработки");
                             }
                             CURRENT_ACTION = eAction.READ_HOLDS;
                             continue;
@@ -619,11 +619,11 @@ namespace AtomConfigurator
                                 ModbusOperations.writeCodeToDevice(0x000C, 0x7A47);
                                 ModbusOperations.readConfigValues(ref Program.hAtomConfig);
                                 Thread.Sleep(200);
-                                worker.ReportProgress(24, "Новый UID был сохранен");
+                                worker.ReportProgress((int)eCodeReport.Message, "Новый UID был сохранен");
                             }
                             else
                             {
-                                worker.ReportProgress(24, "Недостаточно полномочий для сохранения UID");
+                                worker.ReportProgress((int)eCodeReport.Message, "Недостаточно полномочий для сохранения UID");
                             }
                             CURRENT_ACTION = eAction.READ_HOLDS;
                             continue;
@@ -632,13 +632,13 @@ namespace AtomConfigurator
                             {
                                 ModbusOperations.writeCodeToDevice(0x0003, 0x0080);
                                 Thread.Sleep(200);
-                                worker.ReportProgress(24, "Прибор переведен в сервисный режим");
+                                worker.ReportProgress((int)eCodeReport.Message, "Прибор переведен в сервисный режим");
                             }
                             else
                             {
                                 ModbusOperations.writeCodeToDevice(0x0003, 0x0000);
                                 Thread.Sleep(200);
-                                worker.ReportProgress(24, "Прибор переведен в пользовательский режим");
+                                worker.ReportProgress((int)eCodeReport.Message, "Прибор переведен в пользовательский режим");
                             }
                             CURRENT_ACTION = eAction.READ_HOLDS;
                             continue;
@@ -662,7 +662,7 @@ namespace AtomConfigurator
                             ModbusOperations.writeCodeToDevice(0x0011, ushort.Parse(HWver));
                             Thread.Sleep(400);
                             ModbusOperations.writeCodeToDevice(0x000C, 0xABFE);
-                            worker.ReportProgress(24, "Запись аппаратной версии датчика завершена");
+                            worker.ReportProgress((int)eCodeReport.Message, "Запись аппаратной версии датчика завершена");
                             CURRENT_ACTION = eAction.READ_HW;
                             continue;
                         case eAction.UNIT_MOD2:
@@ -737,7 +737,7 @@ namespace AtomConfigurator
                     // CURRENT_ACTION is left unchanged on failure, so the same step runs again on
                     // the next pass until the count exceeds Program.MAX_COUNT.
                     Program.ERROR_COUNT++;
-                    worker.ReportProgress(25, "Произошла ошибка: " + er.Message);
+                    worker.ReportProgress((int)eCodeReport.Error, "Произошла ошибка: " + er.Message);
                 }
 
             }
