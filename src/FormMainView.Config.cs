@@ -23,7 +23,7 @@ namespace AtomConfigurator
             try
             {
                 // Если опция запрещена, то изменять ее нельзя
-                if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, 0) == 1)
+                if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_20mA) == 1)
                 {
                     Lite_numericUpDown_point_20mA.Enabled = false;
                     top_tok.Visible = false;

@@ -120,8 +120,8 @@ namespace AtomConfigurator
                 // the check further down depends on it.
                 string unit = (dataGridView1.Rows[4].Cells[1].Value).ToString();
 
-                // A set LOW_RANGE bit marks the measuring-range row as unsupported and greys it
-                // out. Thresholds are shown in both cases.
+                // A set DISABLE_HiRange bit marks the measuring-range row as unsupported and greys
+                // it out. Thresholds are shown in both cases.
                 if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_HiRange) == 1)
                 {
                     // The division happens in float before the cast to decimal. Example: 250 with
@@ -252,7 +252,7 @@ namespace AtomConfigurator
                     dataGridView1.Rows[18].Cells[1].Value = (Program.hAtomConfig.Input_I_out / 100.0f) + " мА";
                     dataGridView1.Rows[19].Cells[1].Value = status_str;
 
-                    // A set HIGH_TEMP bit means temperatures arrive in hundredths of a degree,
+                    // A set isOptosense bit means temperatures arrive in hundredths of a degree,
                     // otherwise in tenths. Example: 2350 and 235 both show 23.5.
                     if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.isOptosense) == 1)
                     {
@@ -309,8 +309,8 @@ namespace AtomConfigurator
                     dataGridView1.Rows[13].Cells[1].Value = ((Utils.eSensorType)BitConverter.GetBytes(Program.hAtomConfig.Input_Sensor_Type)[1]).ToString();
                     dataGridView1.Rows[14].Cells[1].Value = Utils.listGasType.ElementAt(BitConverter.GetBytes(Program.hAtomConfig.Input_Sensor_Type)[0]) + " " + Utils.shortArrToAscii_Subscript(Program.hAtomConfig.Config_GasName);
 
-                    // With the UNIT2 bit clear and a unit index of 1 or more, the mg/m3 value is
-                    // appended. It is always divided by 100, unlike row 7, which uses div.
+                    // With the DISABLE_Conc_mg bit clear and a unit index of 1 or more, the mg/m3
+                    // value is appended. It is always divided by 100, unlike row 7, which uses div.
                     if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_Conc_mg) == 1)
                     {
                         if (((Program.hAtomConfig.Config_Settings & 0x00F0) >> 4) >= 1)

@@ -130,8 +130,8 @@ namespace AtomConfigurator
                     // Any failure in this block is swallowed, even for a unicast address. It only
                     // marks feature bits 0 and 2 as unavailable and leaves the channel fields as
                     // they were. This class never clears these bits.
-                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, 0, 1);	// выводим из работы переменные удаленных устройств Канал, Выбор токового выхода, Выбор канала для тока выхода
-                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, 2, 1);	// выводим из работы переменные удаленных устройств 4-х каналов
+                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_20mA, 1);	// выводим из работы переменные удаленных устройств Канал, Выбор токового выхода, Выбор канала для тока выхода
+                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_HiRange, 1);	// выводим из работы переменные удаленных устройств 4-х каналов
                 }
 
                 
@@ -353,7 +353,7 @@ namespace AtomConfigurator
                 {
                     // Failure here never propagates, even for a unicast address; it only marks
                     // feature bit 1 as unavailable.
-                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, 1, 1);	// выводим из работы переменные мг и дискретного выхода
+                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_Conc_mg, 1);	// выводим из работы переменные мг и дискретного выхода
                 }
                 finally
                 {
@@ -398,7 +398,7 @@ namespace AtomConfigurator
             {
                 if (Program.MODBUS_ADDRESS != BROADCAST_ADDRESS)
                 {
-                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, 3, 1);	// выводим из работы переменные удаленных устройств лимитов, единиц измерения и имени газа
+                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_Tables, 1);	// выводим из работы переменные удаленных устройств лимитов, единиц измерения и имени газа
                 }
             }
             finally
@@ -444,7 +444,7 @@ namespace AtomConfigurator
             {
                 if (Program.MODBUS_ADDRESS != BROADCAST_ADDRESS)
                 {
-                    Program.DEVICE_DISABLE_FEATURES     = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, 3, 1);	// выводим из работы переменные удаленных устройств лимитов, единиц измерения и имени газа
+                    Program.DEVICE_DISABLE_FEATURES     = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_Tables, 1);	// выводим из работы переменные удаленных устройств лимитов, единиц измерения и имени газа
                 }
             }
             finally
@@ -478,7 +478,7 @@ namespace AtomConfigurator
             {
                 if (Program.MODBUS_ADDRESS != BROADCAST_ADDRESS)
                 {
-                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, 3, 1);	// выводим из работы переменные удаленных устройств лимитов, единиц измерения и имени газа
+                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_Tables, 1);	// выводим из работы переменные удаленных устройств лимитов, единиц измерения и имени газа
                 }
             }
             finally
@@ -509,7 +509,7 @@ namespace AtomConfigurator
             {
                 if (Program.MODBUS_ADDRESS != BROADCAST_ADDRESS)
                 {
-                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, 3, 1);	// выводим из работы переменные удаленных устройств лимитов, единиц измерения и имени газа 
+                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_Tables, 1);	// выводим из работы переменные удаленных устройств лимитов, единиц измерения и имени газа 
                 }
             }
             finally
@@ -538,7 +538,7 @@ namespace AtomConfigurator
             {
                 if (Program.MODBUS_ADDRESS != BROADCAST_ADDRESS)
                 {
-                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, 3, 1);	// выводим из работы переменные удаленных устройств лимитов, единиц измерения и имени газа 
+                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_Tables, 1);	// выводим из работы переменные удаленных устройств лимитов, единиц измерения и имени газа 
                 }
             }
             finally
@@ -568,7 +568,7 @@ namespace AtomConfigurator
             {
                 if (Program.MODBUS_ADDRESS != BROADCAST_ADDRESS)
                 {
-                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, 3, 1);	// выводим из работы переменные удаленных устройств лимитов, единиц измерения и имени газа 
+                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_Tables, 1);	// выводим из работы переменные удаленных устройств лимитов, единиц измерения и имени газа 
                 }
             }
             finally
@@ -1292,7 +1292,7 @@ namespace AtomConfigurator
             catch (Exception)
             {
                 if (Program.MODBUS_ADDRESS != BROADCAST_ADDRESS)
-                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, 3, 1);	// выводим из работы переменные удаленных устройств лимитов, единиц измерения и имени газа 
+                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_Tables, 1);	// выводим из работы переменные удаленных устройств лимитов, единиц измерения и имени газа 
              }
             finally
             {

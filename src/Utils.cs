@@ -95,7 +95,7 @@ namespace AtomConfigurator
 
         public static string shortArrToAscii_Subscript( ushort[] array )
         {
-            if( BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, 4) == 1 )
+            if( BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, (int)eDisablesFields.isOptosense) == 1 )
             {
                 for( int i = 0; i < array.Length; i++ )
                 {
@@ -154,7 +154,7 @@ namespace AtomConfigurator
                 }
             }
 
-            if( BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, 4) == 1 )
+            if( BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, (int)eDisablesFields.isOptosense) == 1 )
             {
                 for( int i = 0; i < array.Length; i++ )
                 {
