@@ -433,14 +433,14 @@ namespace AtomConfigurator
                         case eAction.CALIB_START_4mA:
                             ModbusOperations.writeCodeToDevice(0x0003, 0x0080);
                             Thread.Sleep(200);
-                            ModbusOperations.writeCodeToDevice(0x000C, 0x5530);
+                            ModbusOperations.writeCodeToDevice(0x000C, (ushort)Utils.SecureCode.CODE_CALIB_Iout_4mA);
                             CURRENT_ACTION = eAction.CALIB_WAIT;
                             worker.ReportProgress((int)eCodeReport.Calib_4mA_Start);
                             continue;
                         case eAction.CALIB_START_20mA:
                             ModbusOperations.writeCodeToDevice(0x0003, 0x0080);
                             Thread.Sleep(200);
-                            ModbusOperations.writeCodeToDevice(0x000C, 0x55C3);
+                            ModbusOperations.writeCodeToDevice(0x000C, (ushort)Utils.SecureCode.CODE_CALIB_Iout_20mA);
                             CURRENT_ACTION = eAction.CALIB_WAIT;
                             worker.ReportProgress((int)eCodeReport.Calib_20mA_Start);
                             continue;
@@ -452,7 +452,7 @@ namespace AtomConfigurator
                             Thread.Sleep(300);
                             // The command register is cleared with 0x0000 after 0x7294, then
                             // VALUE_CALIB is set back to the nominal point before the test step.
-                            ModbusOperations.writeCodeToDevice(0x000C, 0x7294);
+                            ModbusOperations.writeCodeToDevice(0x000C, (ushort)Utils.SecureCode.CODE_CALIB_SAVE);
                             Thread.Sleep(500);
                             ModbusOperations.writeCodeToDevice(0x000C, 0x0000);
                             Thread.Sleep(500);
@@ -464,7 +464,7 @@ namespace AtomConfigurator
                         case eAction.CALIB_STOP_20mA:
                             ModbusOperations.writeCodeToDevice(0x0011, (ushort)Math.Round(Math.Round(VALUE_CALIB, 2) * 100.0));
                             Thread.Sleep(300);
-                            ModbusOperations.writeCodeToDevice(0x000C, 0x7294);
+                            ModbusOperations.writeCodeToDevice(0x000C, (ushort)Utils.SecureCode.CODE_CALIB_SAVE);
                             Thread.Sleep(500);
                             ModbusOperations.writeCodeToDevice(0x000C, 0x0000);
                             Thread.Sleep(500);
@@ -484,7 +484,7 @@ namespace AtomConfigurator
                             ModbusOperations.writeCodeToDevice(0x0003, 0x0080);
                             Thread.Sleep(1000);
                             counter_debug += "concstart";
-                            ModbusOperations.writeCodeToDevice(0x000C, 0x64C4);
+                            ModbusOperations.writeCodeToDevice(0x000C, (ushort)Utils.SecureCode.CODE_CALIB_GAS_CONC);
                             CURRENT_ACTION = eAction.CALIB_WAIT;
                             worker.ReportProgress((int)eCodeReport.Calib_Conc_Start);
                             continue;
@@ -496,7 +496,7 @@ namespace AtomConfigurator
                             }
                             ModbusOperations.writeCodeToDevice(0x0003, 0x0080);
                             Thread.Sleep(1000);
-                            ModbusOperations.writeCodeToDevice(0x000C, 0x185D);
+                            ModbusOperations.writeCodeToDevice(0x000C, (ushort)Utils.SecureCode.CODE_CALIB_GAS_ZERO);
                             CURRENT_ACTION = eAction.CALIB_WAIT;
                             worker.ReportProgress((int)eCodeReport.Calib_Zero_Start);
                             continue;
@@ -553,7 +553,7 @@ namespace AtomConfigurator
                             }
                             ModbusOperations.writeCodeToDevice(0x0011, 400);
                             Thread.Sleep(100);
-                            ModbusOperations.writeCodeToDevice(0x000C, 0x3535);
+                            ModbusOperations.writeCodeToDevice(0x000C, (ushort)Utils.SecureCode.CODE_CALIB_Iout_Test);
                             CURRENT_ACTION = eAction.CALIB_WAIT;
                             worker.ReportProgress((int)eCodeReport.Test_4mA);
                             continue;
@@ -565,7 +565,7 @@ namespace AtomConfigurator
                             }
                             ModbusOperations.writeCodeToDevice(0x0011, 2000);
                             Thread.Sleep(100);
-                            ModbusOperations.writeCodeToDevice(0x000C, 0x3535);
+                            ModbusOperations.writeCodeToDevice(0x000C, (ushort)Utils.SecureCode.CODE_CALIB_Iout_Test);
                             CURRENT_ACTION = eAction.CALIB_WAIT;
                             worker.ReportProgress((int)eCodeReport.Test_20mA);
                             continue;
@@ -579,7 +579,7 @@ namespace AtomConfigurator
                             // sent as 1250, 19.9 mA as 1990.
                             ModbusOperations.writeCodeToDevice(0x0011, (ushort)Math.Round((double)VALUE_CALIB * 100.0));
                             Thread.Sleep(100);
-                            ModbusOperations.writeCodeToDevice(0x000C, 0x3535);
+                            ModbusOperations.writeCodeToDevice(0x000C, (ushort)Utils.SecureCode.CODE_CALIB_Iout_Test);
                             CURRENT_ACTION = eAction.CALIB_WAIT;
                             worker.ReportProgress((int)eCodeReport.Test_XmA);
                             continue;
@@ -599,7 +599,7 @@ namespace AtomConfigurator
                                 if (((Program.hAtomConfig.Config_State & 128) >> 7) != 1)
                                     ModbusOperations.writeCodeToDevice(0x0003, 0x0080);
                                 Thread.Sleep(200);
-                                ModbusOperations.writeCodeToDevice(0x000C, 0x0770);
+                                ModbusOperations.writeCodeToDevice(0x000C, (ushort)Utils.SecureCode.CODE_MOTOHOURS_RESET);
                                 ModbusOperations.readConfigValues(ref Program.hAtomConfig);
                                 Thread.Sleep(200);
                                 worker.ReportProgress((int)eCodeReport.Message, "Наработка была сброшена");
@@ -616,7 +616,7 @@ namespace AtomConfigurator
                                 if (((Program.hAtomConfig.Config_State & 128) >> 7) != 1)
                                     ModbusOperations.writeCodeToDevice(0x0003, 0x0080);
                                 Thread.Sleep(200);
-                                ModbusOperations.writeCodeToDevice(0x000C, 0x7A47);
+                                ModbusOperations.writeCodeToDevice(0x000C, (ushort)Utils.SecureCode.CODE_CALIB_SAVE_UID_A);
                                 ModbusOperations.readConfigValues(ref Program.hAtomConfig);
                                 Thread.Sleep(200);
                                 worker.ReportProgress((int)eCodeReport.Message, "Новый UID был сохранен");

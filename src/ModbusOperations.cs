@@ -1068,7 +1068,7 @@ namespace AtomConfigurator
 
                 try
                 {
-                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, 0x3DAF);
+                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, (ushort)Utils.SecureCode.CODE_CALIB_tTAB_Z_SAVE);
                 }
                 catch (Exception)
                 {
@@ -1141,7 +1141,7 @@ namespace AtomConfigurator
 
                 try
                 {
-                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, 0x3D59);
+                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, (ushort)Utils.SecureCode.CODE_CALIB_tTAB_C_SAVE);
                 }
                 catch (Exception)
                 {
@@ -1210,7 +1210,7 @@ namespace AtomConfigurator
 
                 try
                 {
-                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, 0x2508);
+                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, (ushort)Utils.SecureCode.CODE_LINEAR_ADD);
                 }
                 catch (Exception)
                 {
@@ -1411,7 +1411,7 @@ namespace AtomConfigurator
                 {
                     // writeCodeToDevice opens and closes the port on its own, so the port is
                     // already closed when it returns.
-                    writeCodeToDevice(12, 0xb0a0);
+                    writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_SET_SERIAL_NUMBER);
                 }
                 catch (Exception)
                 {
@@ -1451,7 +1451,7 @@ namespace AtomConfigurator
                 Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 6, sCurrentValues.Config_ValueHigh);
                 Program.hConnection.ClosePort();
 
-                writeCodeToDevice(12, 0x7294);
+                writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_CALIB_SAVE);
                 Thread.Sleep(300);
             }
             catch (Exception)
@@ -1663,7 +1663,7 @@ namespace AtomConfigurator
                 {
                     // writeCodeToDevice closes the port on return, so the port opened above is not
                     // open for the rest of this method.
-                    writeCodeToDevice(12, 0x7294);
+                    writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_CALIB_SAVE);
                 }
                 catch (Exception)
                 {
@@ -1720,7 +1720,7 @@ namespace AtomConfigurator
                 //Debug, выполнить команду 'Подготовка режима калибровки' с параметром COMMAND_GAS_PREP_CALIBRATE
                 try
                 {
-                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, 0x64C4);
+                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, (ushort)Utils.SecureCode.CODE_CALIB_GAS_CONC);
                 }
                 catch (Exception)
                 {
@@ -1732,7 +1732,7 @@ namespace AtomConfigurator
                 //Debug, выполнить команду 'Управление режимом калибровки' с параметром COMMAND_GAS_CALIBRATE
                 try
                 {
-                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, 0x7294);
+                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, (ushort)Utils.SecureCode.CODE_CALIB_SAVE);
                 }
                 catch (Exception)
                 {
