@@ -175,17 +175,17 @@ namespace AtomConfigurator
         }
         private void tbmi_config_save_Click(object sender, EventArgs e)
         {
-            SaveFileDialog open = new SaveFileDialog();
-            open.Filter = "Файл конфигурации (*.settings)|*.settings|All files(*.*)|*.*";
-            open.Title = "Сохранить конфигурацию";
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.Filter = "Файл конфигурации (*.settings)|*.settings|All files(*.*)|*.*";
+            saveFileDialog.Title = "Сохранить конфигурацию";
             // The uint cast prints the serial without a sign. The time part uses dashes and
             // underscores because Windows file names cannot contain colons or slashes.
-            open.FileName = "Passport_" + ((uint)BitOperations.ShortsToInteger(Program.hAtomConfig.Input_Serial_Hi, Program.hAtomConfig.Input_Serial_Lo)).ToString()
+            saveFileDialog.FileName = "Passport_" + ((uint)BitOperations.ShortsToInteger(Program.hAtomConfig.Input_Serial_Hi, Program.hAtomConfig.Input_Serial_Lo)).ToString()
                 + "_" + DateTime.Now.ToString("dd-MM-yy_HH-mm");
 
-            if (open.ShowDialog() != DialogResult.OK) return;
+            if (saveFileDialog.ShowDialog() != DialogResult.OK) return;
 
-            if (open.FileName == "")
+            if (saveFileDialog.FileName == "")
             {
                 MessageBox.Show("Не выбран файл для сохранения конфигурации");
                 return;
@@ -193,7 +193,7 @@ namespace AtomConfigurator
             try
             {
 
-                Utils.SavePassport(Utils.GetPassport(), open.FileName);
+                Utils.SavePassport(Utils.GetPassport(), saveFileDialog.FileName);
             }
             catch (Exception er)
             {

@@ -467,28 +467,28 @@ namespace AtomConfigurator
         private void RecieveLogToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
-            SaveFileDialog openFileDialog1 = new SaveFileDialog();
-            openFileDialog1.Filter = @"Excel files (*.xls)|*.xls|Data files (*.dat)|*.dat";
-            openFileDialog1.FilterIndex = 1;
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.Filter = @"Excel files (*.xls)|*.xls|Data files (*.dat)|*.dat";
+            saveFileDialog.FilterIndex = 1;
 
-            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 // Filter 1 writes an Excel archive and filter 2 a raw .dat stream. The same index
                 // is passed to the receive dialog as its mode.
-                switch (openFileDialog1.FilterIndex)
+                switch (saveFileDialog.FilterIndex)
                 {
                     case 1:
-                        Program.archive.Create(openFileDialog1.FileName);
+                        Program.archive.Create(saveFileDialog.FileName);
                         break;
                     case 2:
-                        Program.hFileDataLog.fs = System.IO.File.Create(openFileDialog1.FileName);
+                        Program.hFileDataLog.fs = System.IO.File.Create(saveFileDialog.FileName);
                         break;
                 }
                 // The receive action is set, then the dialog opens after a 2 s pause.
                 Program.fWindow_Main.CURRENT_ACTION = eAction.SEND_RECIEVE_LOG_MODE;
                 System.Threading.Thread.Sleep(2000);
                 FormFileRecieve frm = new FormFileRecieve();
-                frm.mode = openFileDialog1.FilterIndex;
+                frm.mode = saveFileDialog.FilterIndex;
                 frm.ShowDialog();
                 // Result 0 means the read failed and 1 means it succeeded. Any other value is not
                 // logged.
@@ -673,9 +673,9 @@ namespace AtomConfigurator
         }
         private void ArhivToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            SaveFileDialog openFileDialog1 = new SaveFileDialog();
-            openFileDialog1.Filter = @"CSV files (*.csv)|*.csv";
-            openFileDialog1.FilterIndex = 1;
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.Filter = @"CSV files (*.csv)|*.csv";
+            saveFileDialog.FilterIndex = 1;
             // If the menu item is not checked at this point, the click is taken as a request to
             // stop. The archive stream is closed, dropped, and logging is switched off.
             if (((ToolStripMenuItem)tb_service.DropDownItems["ArhivToolStripMenuItem"]).CheckState != CheckState.Checked)
@@ -691,11 +691,11 @@ namespace AtomConfigurator
 
             // Recording starts and the item is checked only if a file was chosen. An existing
             // file is emptied first.
-            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 ((ToolStripMenuItem)tb_service.DropDownItems["ArhivToolStripMenuItem"]).CheckState = CheckState.Checked;
-                string message = @"Старт запись архива " + openFileDialog1.FileName;
-                Program.hFileValueLog.fs = System.IO.File.Create(openFileDialog1.FileName);
+                string message = @"Старт запись архива " + saveFileDialog.FileName;
+                Program.hFileValueLog.fs = System.IO.File.Create(saveFileDialog.FileName);
                 Program.hFileValueLog.logOn = true;
                 Program.printLog(message, 0);
             }
