@@ -169,7 +169,7 @@ namespace AtomConfigurator
             this.label9 = new System.Windows.Forms.Label();
             this.label_hwdat = new System.Windows.Forms.Label();
             this.tbHWdat = new System.Windows.Forms.MaskedTextBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btn_write_hw = new System.Windows.Forms.Button();
             this.label24 = new System.Windows.Forms.Label();
             this.label_swsens = new System.Windows.Forms.Label();
             this.label25 = new System.Windows.Forms.Label();
@@ -284,7 +284,7 @@ namespace AtomConfigurator
             this.label31 = new System.Windows.Forms.Label();
             this.nudRange = new System.Windows.Forms.NumericUpDown();
             this.l_mod2_unit = new System.Windows.Forms.Label();
-            this.button2 = new System.Windows.Forms.Button();
+            this.btn_apply_mod2 = new System.Windows.Forms.Button();
             this.textBox_logs = new System.Windows.Forms.RichTextBox();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.ctx_menu_clear = new System.Windows.Forms.ToolStripMenuItem();
@@ -644,7 +644,7 @@ namespace AtomConfigurator
             this.groupBox_info.Controls.Add(this.label9);
             this.groupBox_info.Controls.Add(this.label_hwdat);
             this.groupBox_info.Controls.Add(this.tbHWdat);
-            this.groupBox_info.Controls.Add(this.button1);
+            this.groupBox_info.Controls.Add(this.btn_write_hw);
             this.groupBox_info.Controls.Add(this.label24);
             this.groupBox_info.Controls.Add(this.label_swsens);
             this.groupBox_info.Controls.Add(this.label25);
@@ -692,15 +692,15 @@ namespace AtomConfigurator
             this.tbHWdat.Size = new System.Drawing.Size(55, 20);
             this.tbHWdat.Visible = false;
             // 
-            // button1
+            // btn_write_hw
             // 
-            this.button1.Location = new System.Drawing.Point(233, 35);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(70, 23);
-            this.button1.Text = "Записать";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Visible = false;
-            this.button1.Click += new System.EventHandler(this.button1_Click_1);
+            this.btn_write_hw.Location = new System.Drawing.Point(233, 35);
+            this.btn_write_hw.Name = "btn_write_hw";
+            this.btn_write_hw.Size = new System.Drawing.Size(70, 23);
+            this.btn_write_hw.Text = "Записать";
+            this.btn_write_hw.UseVisualStyleBackColor = true;
+            this.btn_write_hw.Visible = false;
+            this.btn_write_hw.Click += new System.EventHandler(this.btn_write_hw_Click);
             // 
             // label24
             // 
@@ -1696,7 +1696,7 @@ namespace AtomConfigurator
             this.groupBox_mod2.Controls.Add(this.label31);
             this.groupBox_mod2.Controls.Add(this.nudRange);
             this.groupBox_mod2.Controls.Add(this.l_mod2_unit);
-            this.groupBox_mod2.Controls.Add(this.button2);
+            this.groupBox_mod2.Controls.Add(this.btn_apply_mod2);
             this.groupBox_mod2.Location = new System.Drawing.Point(6, 540);
             this.groupBox_mod2.Name = "groupBox_mod2";
             this.groupBox_mod2.Size = new System.Drawing.Size(487, 66);
@@ -1782,14 +1782,14 @@ namespace AtomConfigurator
             this.l_mod2_unit.Name = "l_mod2_unit";
             this.l_mod2_unit.Text = "ед.";
             // 
-            // button2
+            // btn_apply_mod2
             // 
-            this.button2.Location = new System.Drawing.Point(380, 38);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(100, 23);
-            this.button2.Text = "Применить";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.btn_apply_mod2.Location = new System.Drawing.Point(380, 38);
+            this.btn_apply_mod2.Name = "btn_apply_mod2";
+            this.btn_apply_mod2.Size = new System.Drawing.Size(100, 23);
+            this.btn_apply_mod2.Text = "Применить";
+            this.btn_apply_mod2.UseVisualStyleBackColor = true;
+            this.btn_apply_mod2.Click += new System.EventHandler(this.btn_apply_mod2_Click);
             // 
             // textBox_logs
             // 

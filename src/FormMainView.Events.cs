@@ -265,7 +265,7 @@ namespace AtomConfigurator
             CURRENT_ACTION = eAction.SET_DEFAULT;
         }
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void btn_write_hw_Click(object sender, EventArgs e)
         {
             // Like loading factory settings, writing the hardware version needs bit 7 of
             // Config_State (service mode).
@@ -276,7 +276,7 @@ namespace AtomConfigurator
                 HWver = tbHWdat.Text.Replace(",", "");
                 CURRENT_ACTION = eAction.WRITE_HW;
                 tbHWdat.Visible = false;
-                button1.Visible = false;
+                btn_write_hw.Visible = false;
             }
             else
                 Program.printLog("Необходимо активировать сервисный режим", 1);
@@ -287,7 +287,7 @@ namespace AtomConfigurator
             // The hardware-version editor stays hidden until the label is double-clicked, and it
             // is hidden again after a write is requested.
             tbHWdat.Visible = true;
-            button1.Visible = true;
+            btn_write_hw.Visible = true;
 
         }
 
@@ -329,7 +329,7 @@ namespace AtomConfigurator
 
 
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btn_apply_mod2_Click(object sender, EventArgs e)
         {
             // The displayed mass-unit range uses the same number of decimals as the chosen
             // discreteness.

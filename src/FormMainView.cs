@@ -142,7 +142,7 @@ namespace AtomConfigurator {
     private Label label29;
     private ToolStripMenuItem сохранитьЗаводскиеНастройкиToolStripMenuItem;
     private ToolStripMenuItem загрузитьЗаводскиеНастройкиToolStripMenuItem;
-    private Button button1;
+    private Button btn_write_hw;
     private Button btn_write_param;
     private MaskedTextBox tbHWdat;
     private ToolStripButton tb_start;
@@ -165,7 +165,7 @@ namespace AtomConfigurator {
     private RadioButton rbVol;
     private RadioButton rbLel;
     private Label label31;
-    private Button button2;
+    private Button btn_apply_mod2;
     private Label label30;
     private NumericUpDown nudRange;
     private Label l_mod2_unit;

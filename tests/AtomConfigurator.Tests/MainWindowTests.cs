@@ -246,7 +246,7 @@ namespace AtomConfigurator.Tests
                     typeof(FormMainView).GetMethod("label_hwdat_DoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
                         .Invoke(form, new object[] { App.Field<Label>(form, "label_hwdat"), EventArgs.Empty });
                     App.Field<MaskedTextBox>(form, "tbHWdat").Text = "12";
-                    App.Click(form, "button1");
+                    App.Click(form, "btn_write_hw");
                     Assert.True(Detector.Wait(() => App.LogText(form).Contains("Запись аппаратной версии датчика завершена"), 20000), App.LogText(form));
                     App.WaitPolling(form);
                     var writes = detector.Writes();
