@@ -176,7 +176,7 @@ namespace AtomConfigurator
 
             // Convert the array of bytes to a float
             float result = System.BitConverter.ToSingle(intBytes, 0);
-            return Math.Round((double)result, 3);
+            return Math.Round(result, 3);
         }
 
         static int row;

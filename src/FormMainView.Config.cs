@@ -34,13 +34,12 @@ namespace AtomConfigurator
                 if (bVersion == 4) tbm_correct_table.Visible = false;
                 else tbm_correct_table.Visible = true;
                 tbm_correct_table.Visible = false;
-                float mnog = 0f, mul = 0f;
+                float mnog = 0f;
                 // Bits 8–9 of Config_Settings give the number of decimal places. Registers hold
                 // integers scaled by 10^mn, and the form divides by mnog. For example, with mn = 2
                 // a raw 1250 shows as 12.50.
-                mul = (Program.hSensor.Diskret & 0x0300) >> 8;
                 int mn = (int)(Program.hAtomConfig.Config_Settings & 0x0300) >> 8; // множитель
-                this.nudDiscret.Value = (decimal)mn;
+                this.nudDiscret.Value = mn;
                 switch (mn)
                 {
                     case 0:
@@ -102,7 +101,6 @@ namespace AtomConfigurator
                 }
                 //Устанавливаем дискретность для отображения калибровочной концентрации газа
                 Lite_numericUpDown_MagCalib.DecimalPlaces = mn;
-                mul = (float)Math.Pow(10, mul); 
                 nudRange.Value = (decimal)(((float)Program.hAtomConfig.Config_ValueHigh / mnog));
 
                 //остальным полям - статические значения
@@ -149,10 +147,10 @@ namespace AtomConfigurator
                 COM_comboBox_portspeed.SelectedIndex = (indx - 2) & 0x07;
                 // Element 0 holds the Modbus address and element 1 the port bits. writeConfig
                 // packs them back with BytesToShort(address, indx).
-                COM_numericUpDown_modbus_address.Value = (decimal)(BitOperations.ShortToBytes(Program.hAtomConfig.Config_RS_AddressAndSpeed))[0];
+                COM_numericUpDown_modbus_address.Value = BitOperations.ShortToBytes(Program.hAtomConfig.Config_RS_AddressAndSpeed)[0];
                 COM_numericUpDown_hart_address.Value = Program.hAtomConfig.Config_HART_Address;
                 // MODBUS address
-                numericUpDown_Channel_ModBus_Address.Value = (decimal)Program.hAtomConfig.Config_ChannelAddress;
+                numericUpDown_Channel_ModBus_Address.Value = Program.hAtomConfig.Config_ChannelAddress;
                 //Number of channels
                 if ((Program.hAtomConfig.Config_NumberOfChannels >= 1) && (Program.hAtomConfig.Config_NumberOfChannels <= 4))
                     numericUpDown_NumberOfChannels.Value = Program.hAtomConfig.Config_NumberOfChannels;
@@ -234,9 +232,9 @@ namespace AtomConfigurator
                 // writeConfig writes them in the same places.
                 Lite_numericUpDown_hist3.Value = (decimal)((float)(BitOperations.ShortToBytes(Program.hAtomConfig.Config_Limit3_param))[1] / mnog);
                 // Delays are plain byte counts and are not scaled by mnog.
-                Lite_numericUpDown_timelimit1.Value = (decimal)(BitOperations.ShortToBytes(Program.hAtomConfig.Config_TimeLimit))[1];
-                Lite_numericUpDown_timelimit2.Value = (decimal)(BitOperations.ShortToBytes(Program.hAtomConfig.Config_TimeLimit))[0];
-                Lite_numericUpDown_timelimit3.Value = (decimal)(BitOperations.ShortToBytes(Program.hAtomConfig.Config_Limit3_param))[0];
+                Lite_numericUpDown_timelimit1.Value = BitOperations.ShortToBytes(Program.hAtomConfig.Config_TimeLimit)[1];
+                Lite_numericUpDown_timelimit2.Value = BitOperations.ShortToBytes(Program.hAtomConfig.Config_TimeLimit)[0];
+                Lite_numericUpDown_timelimit3.Value = BitOperations.ShortToBytes(Program.hAtomConfig.Config_Limit3_param)[0];
                 Lite_numericUpDown_timereset.Value = Program.hAtomConfig.Config_TimeReset;
                 // The scale coefficient and the currents are stored in hundredths. For example,
                 // 400 shows as 4.00.
@@ -269,7 +267,6 @@ namespace AtomConfigurator
                 //info device
 
                 
-                byte hardVersion_2 = BitConverter.GetBytes(Program.hAtomConfig.Input_Version_Software)[1]; //Контроль изменений
                 
 
                
@@ -473,9 +470,6 @@ MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     mnog = -1;
                     break;
             }
-             float mul = 0;
-             mul = (Program.hSensor.Diskret & 0x0300) >> 8;
-             mul = (float)Math.Pow(10, mul);
              // The argument 1 makes the structure start zero-filled, so fields not set below go
              // out as zero.
              Utils.structAtomConfig atom = new Utils.structAtomConfig(1); //создаем структуру конфигурации
@@ -626,7 +620,7 @@ MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 if (connected)
                 {
                     tb_start.Text = "Стоп";
-                    tb_start.Image = (Image)AtomConfigurator.Properties.Resources.media_stop;
+                    tb_start.Image = AtomConfigurator.Properties.Resources.media_stop;
                     
                 }
                 else //Если программа в состоянии ожидания(устройство не подключено)
@@ -637,9 +631,9 @@ MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     lockInterface(true);
                     tb_start.Enabled = true;
                     tb_start.Text = "Старт";
-                    tb_start.Image = (Image)AtomConfigurator.Properties.Resources.media_start;
+                    tb_start.Image = AtomConfigurator.Properties.Resources.media_start;
                     toolStripStatusLabel_message.Text = "Не подключено";
-                    toolStripStatusLabel_led.Image = (Image)AtomConfigurator.Properties.Resources.icon_led_off;
+                    toolStripStatusLabel_led.Image = AtomConfigurator.Properties.Resources.icon_led_off;
                  
                 }
                 // tb_start is re-enabled in both states because lockInterface may have disabled

@@ -225,7 +225,7 @@ namespace AtomConfigurator
         {
             // The form expects a comma as the decimal separator. With any other separator it only
             // warns and keeps loading.
-            if (CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator.ToString() != ",")
+            if (CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator != ",")
             {
                 MessageBox.Show(
                     "Неверные региональные стандарты отображения вещественных чисел. " +
@@ -314,7 +314,7 @@ namespace AtomConfigurator
 
         private void label27_Click(object sender, EventArgs e)
         {
-            label27.Text = counter_debug.ToString();
+            label27.Text = counter_debug;
         }
 
         private void label26_Click(object sender, EventArgs e)
@@ -599,7 +599,7 @@ namespace AtomConfigurator
                 // Program.hFileFirmware.fs, and it is closed here only on Cancel.
                 Program.hFileFirmware.crc = CRC;
 
-                if (MessageBox.Show(@"Загрузить программу? """ + Program.hFileFirmware.fs.Name.ToString() + @"""", @"", MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.Cancel)
+                if (MessageBox.Show(@"Загрузить программу? """ + Program.hFileFirmware.fs.Name + @"""", @"", MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.Cancel)
                 {
                     Program.hFileFirmware.fs.Close();
                     return;
@@ -658,7 +658,7 @@ namespace AtomConfigurator
                 }
                 Program.hFileFirmware.crc = CRC;
 
-                if (MessageBox.Show(@"Загрузить программу? """ + Program.hFileFirmware.fs.Name.ToString() + @"""", @"", MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.Cancel)
+                if (MessageBox.Show(@"Загрузить программу? """ + Program.hFileFirmware.fs.Name + @"""", @"", MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.Cancel)
                 {
                     Program.hFileFirmware.fs.Close();
                     return;
