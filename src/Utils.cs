@@ -33,7 +33,7 @@ namespace AtomConfigurator
 
                 return hPassport;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // Пересылка исключения на обработку выше
                 throw;
@@ -49,7 +49,7 @@ namespace AtomConfigurator
                     bf.Serialize( fs, passport );
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // Пересылка исключения на обработку выше
                 throw;
@@ -66,7 +66,7 @@ namespace AtomConfigurator
                     return (Utils.sPassport)bf.Deserialize(fs);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // Пересылка исключения на обработку выше
                 throw;
@@ -244,7 +244,7 @@ namespace AtomConfigurator
 
                 return true;
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return false;
             }
