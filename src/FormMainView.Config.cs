@@ -658,7 +658,7 @@ MessageBoxButtons.OK, MessageBoxIcon.Warning);
             // Without the flag, the scale coefficient stays visible but cannot be edited.
             Lite_numericUpDown_scale_coeff.ReadOnly = !FLAG_RENTARO_USER;
             btn_write_serial.Visible = FLAG_RENTARO_USER;
-            dataGridView1.Visible = FLAG_RENTARO_USER;
+            dataGridView_device.Visible = FLAG_RENTARO_USER;
             if (!FLAG_RENTARO_USER){
                 this.Size = new Size(515, 740);
                 this.Text = "Пользовательский конфигуратор RENTARO v"+ VERSIA;

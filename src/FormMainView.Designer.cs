@@ -288,7 +288,7 @@ namespace AtomConfigurator
             this.textBox_logs = new System.Windows.Forms.RichTextBox();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.ctx_menu_clear = new System.Windows.Forms.ToolStripMenuItem();
-            this.dataGridView1 = new System.Windows.Forms.DataGridView();
+            this.dataGridView_device = new System.Windows.Forms.DataGridView();
             this.Column0 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
@@ -340,7 +340,7 @@ namespace AtomConfigurator
             ((System.ComponentModel.ISupportInitialize)(this.nudDiscret)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudRange)).BeginInit();
             this.contextMenuStrip1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView_device)).BeginInit();
             this.statusStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -1814,20 +1814,20 @@ namespace AtomConfigurator
             this.ctx_menu_clear.Text = "Очистить";
             this.ctx_menu_clear.Click += new System.EventHandler(this.ctx_menu_clear_Click);
             // 
-            // dataGridView1
+            // dataGridView_device
             // 
-            this.dataGridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.dataGridView_device.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.Column0,
             this.Column1});
-            this.dataGridView1.AllowUserToAddRows = false;
-            this.dataGridView1.AllowUserToDeleteRows = false;
-            this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dataGridView1.Location = new System.Drawing.Point(500, 60);
-            this.dataGridView1.Name = "dataGridView1";
-            this.dataGridView1.ReadOnly = true;
-            this.dataGridView1.RowHeadersVisible = false;
-            this.dataGridView1.Size = new System.Drawing.Size(340, 616);
-            this.dataGridView1.TabIndex = 10;
+            this.dataGridView_device.AllowUserToAddRows = false;
+            this.dataGridView_device.AllowUserToDeleteRows = false;
+            this.dataGridView_device.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridView_device.Location = new System.Drawing.Point(500, 60);
+            this.dataGridView_device.Name = "dataGridView_device";
+            this.dataGridView_device.ReadOnly = true;
+            this.dataGridView_device.RowHeadersVisible = false;
+            this.dataGridView_device.Size = new System.Drawing.Size(340, 616);
+            this.dataGridView_device.TabIndex = 10;
             // 
             // Column0
             // 
@@ -1893,7 +1893,7 @@ namespace AtomConfigurator
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Конфигуратор";
             this.Controls.Add(this.statusStrip1);
-            this.Controls.Add(this.dataGridView1);
+            this.Controls.Add(this.dataGridView_device);
             this.Controls.Add(this.textBox_logs);
             this.Controls.Add(this.groupBox_mod2);
             this.Controls.Add(this.groupBox_Unit);
@@ -1968,7 +1968,7 @@ namespace AtomConfigurator
             ((System.ComponentModel.ISupportInitialize)(this.nudDiscret)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudRange)).EndInit();
             this.contextMenuStrip1.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView_device)).EndInit();
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();
             this.ResumeLayout(false);

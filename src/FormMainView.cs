@@ -64,7 +64,7 @@ namespace AtomConfigurator {
     private ToolStrip toolStrip1;
     private ToolStripSeparator toolStripSeparator4;
     private ToolStripButton tb_refresh;
-    public DataGridView dataGridView1;
+    public DataGridView dataGridView_device;
     private DataGridViewTextBoxColumn Column0;
     private DataGridViewTextBoxColumn Column1;
     private GroupBox groupBox_com;
@@ -249,64 +249,64 @@ namespace AtomConfigurator {
 
     private void CreateTables() {
       // Clearing first lets this be called again without adding a second set of rows.
-      dataGridView1.Rows.Clear();
+      dataGridView_device.Rows.Clear();
       // The two layouts differ in row count and order. The first inserts "Изм. диапазон масс ед."
       // plus the ADC and amplifier rows where the second has only "Измеряемый диапазон". From
       // index 8 onward the same title sits at a different position in each, so code that fills
       // rows by index must follow the same flag.
       if (FLAG_RENTARO_USER) {
-        dataGridView1.Rows.Add("ID модуля", "Неизвестно");
-        dataGridView1.Rows.Add("Заводской номер", "Неизвестно");
-        dataGridView1.Rows.Add("Версия ПО", "Неизвестно");
-        dataGridView1.Rows.Add("Тип газа", "Неизвестно");
-        dataGridView1.Rows.Add("Единицы измерения", "Неизвестно");
-        dataGridView1.Rows.Add("Дискретность", "Неизвестно");
-        dataGridView1.Rows.Add("Нижнее значение диапазона", "Неизвестно");
-        dataGridView1.Rows.Add("Отображаемый диапазон", "Неизвестно");
-        dataGridView1.Rows.Add("Изм. диапазон масс ед.", "Неизвестно");
-        dataGridView1.Rows.Add("АЦП нижнее", "Неизвестно");
-        dataGridView1.Rows.Add("АЦП верхнее", "Неизвестно");
-        dataGridView1.Rows.Add("Ключ КЗ", "Неизвестно");
-        dataGridView1.Rows.Add("К усиления", "Неизвестно");
-        dataGridView1.Rows.Add("R нагрузки", "Неизвестно");
-        dataGridView1.Rows.Add("Смещение", "Неизвестно");
-        dataGridView1.Rows.Add("Источник U опорн.", "Неизвестно");
-        dataGridView1.Rows.Add("Смещение нуля", "Неизвестно");
-        dataGridView1.Rows.Add("Режим", "Неизвестно");
-        dataGridView1.Rows.Add("Выходной ток", "Неизвестно");
-        dataGridView1.Rows.Add("Состояние", "Неизвестно");
-        dataGridView1.Rows.Add("Температура", "Неизвестно");
-        dataGridView1.Rows.Add("СЕНСОР. Температура", "Неизвестно");
-        dataGridView1.Rows.Add("СЕНСОР. Тип сенсора", "Неизвестно");
-        dataGridView1.Rows.Add("СЕНСОР. Тип газа", "Неизвестно");
-        dataGridView1.Rows.Add("Концентрация", "Неизвестно");
-        dataGridView1.Rows.Add("СЕНСОР. Состояние", "Неизвестно");
-        dataGridView1.Rows.Add("СЕНСОР. Версия ПО", "Неизвестно");
-        dataGridView1.Rows.Add("СЕНСОР. Версия ПО. Build", "Неизвестно");
-        dataGridView1.Rows.Add("СЕНСОР. Качество связи, %", "Неизвестно");
-        dataGridView1.Rows.Add("СЕНСОР. Масштаб. коэф.", "Неизвестно");
+        dataGridView_device.Rows.Add("ID модуля", "Неизвестно");
+        dataGridView_device.Rows.Add("Заводской номер", "Неизвестно");
+        dataGridView_device.Rows.Add("Версия ПО", "Неизвестно");
+        dataGridView_device.Rows.Add("Тип газа", "Неизвестно");
+        dataGridView_device.Rows.Add("Единицы измерения", "Неизвестно");
+        dataGridView_device.Rows.Add("Дискретность", "Неизвестно");
+        dataGridView_device.Rows.Add("Нижнее значение диапазона", "Неизвестно");
+        dataGridView_device.Rows.Add("Отображаемый диапазон", "Неизвестно");
+        dataGridView_device.Rows.Add("Изм. диапазон масс ед.", "Неизвестно");
+        dataGridView_device.Rows.Add("АЦП нижнее", "Неизвестно");
+        dataGridView_device.Rows.Add("АЦП верхнее", "Неизвестно");
+        dataGridView_device.Rows.Add("Ключ КЗ", "Неизвестно");
+        dataGridView_device.Rows.Add("К усиления", "Неизвестно");
+        dataGridView_device.Rows.Add("R нагрузки", "Неизвестно");
+        dataGridView_device.Rows.Add("Смещение", "Неизвестно");
+        dataGridView_device.Rows.Add("Источник U опорн.", "Неизвестно");
+        dataGridView_device.Rows.Add("Смещение нуля", "Неизвестно");
+        dataGridView_device.Rows.Add("Режим", "Неизвестно");
+        dataGridView_device.Rows.Add("Выходной ток", "Неизвестно");
+        dataGridView_device.Rows.Add("Состояние", "Неизвестно");
+        dataGridView_device.Rows.Add("Температура", "Неизвестно");
+        dataGridView_device.Rows.Add("СЕНСОР. Температура", "Неизвестно");
+        dataGridView_device.Rows.Add("СЕНСОР. Тип сенсора", "Неизвестно");
+        dataGridView_device.Rows.Add("СЕНСОР. Тип газа", "Неизвестно");
+        dataGridView_device.Rows.Add("Концентрация", "Неизвестно");
+        dataGridView_device.Rows.Add("СЕНСОР. Состояние", "Неизвестно");
+        dataGridView_device.Rows.Add("СЕНСОР. Версия ПО", "Неизвестно");
+        dataGridView_device.Rows.Add("СЕНСОР. Версия ПО. Build", "Неизвестно");
+        dataGridView_device.Rows.Add("СЕНСОР. Качество связи, %", "Неизвестно");
+        dataGridView_device.Rows.Add("СЕНСОР. Масштаб. коэф.", "Неизвестно");
       } else {
-        dataGridView1.Rows.Add("ID модуля", "Неизвестно");
-        dataGridView1.Rows.Add("Заводской номер", "Неизвестно");
-        dataGridView1.Rows.Add("Версия ПО", "Неизвестно");
-        dataGridView1.Rows.Add("Тип газа", "Неизвестно");
-        dataGridView1.Rows.Add("Единицы измерения", "Неизвестно");
-        dataGridView1.Rows.Add("Дискретность", "Неизвестно");
-        dataGridView1.Rows.Add("Нижнее значение диапазона", "Неизвестно");
-        dataGridView1.Rows.Add("Отображаемый диапазон", "Неизвестно");
-        dataGridView1.Rows.Add("Измеряемый диапазон", "Неизвестно");
-        dataGridView1.Rows.Add("Выходной ток", "Неизвестно");
-        dataGridView1.Rows.Add("Состояние", "Неизвестно");
-        dataGridView1.Rows.Add("Температура", "Неизвестно");
-        dataGridView1.Rows.Add("СЕНСОР. Температура", "Неизвестно");
-        dataGridView1.Rows.Add("СЕНСОР. Тип сенсора", "Неизвестно");
-        dataGridView1.Rows.Add("СЕНСОР. Тип газа", "Неизвестно");
-        dataGridView1.Rows.Add("Концентрация", "Неизвестно");
-        dataGridView1.Rows.Add("СЕНСОР. Состояние", "Неизвестно");
-        dataGridView1.Rows.Add("СЕНСОР. Версия ПО", "Неизвестно");
-        dataGridView1.Rows.Add("СЕНСОР. Версия ПО. Build", "Неизвестно");
-        dataGridView1.Rows.Add("СЕНСОР. Качество связи, %", "Неизвестно");
-        dataGridView1.Rows.Add("СЕНСОР. Масштаб. коэф.", "Неизвестно");
+        dataGridView_device.Rows.Add("ID модуля", "Неизвестно");
+        dataGridView_device.Rows.Add("Заводской номер", "Неизвестно");
+        dataGridView_device.Rows.Add("Версия ПО", "Неизвестно");
+        dataGridView_device.Rows.Add("Тип газа", "Неизвестно");
+        dataGridView_device.Rows.Add("Единицы измерения", "Неизвестно");
+        dataGridView_device.Rows.Add("Дискретность", "Неизвестно");
+        dataGridView_device.Rows.Add("Нижнее значение диапазона", "Неизвестно");
+        dataGridView_device.Rows.Add("Отображаемый диапазон", "Неизвестно");
+        dataGridView_device.Rows.Add("Измеряемый диапазон", "Неизвестно");
+        dataGridView_device.Rows.Add("Выходной ток", "Неизвестно");
+        dataGridView_device.Rows.Add("Состояние", "Неизвестно");
+        dataGridView_device.Rows.Add("Температура", "Неизвестно");
+        dataGridView_device.Rows.Add("СЕНСОР. Температура", "Неизвестно");
+        dataGridView_device.Rows.Add("СЕНСОР. Тип сенсора", "Неизвестно");
+        dataGridView_device.Rows.Add("СЕНСОР. Тип газа", "Неизвестно");
+        dataGridView_device.Rows.Add("Концентрация", "Неизвестно");
+        dataGridView_device.Rows.Add("СЕНСОР. Состояние", "Неизвестно");
+        dataGridView_device.Rows.Add("СЕНСОР. Версия ПО", "Неизвестно");
+        dataGridView_device.Rows.Add("СЕНСОР. Версия ПО. Build", "Неизвестно");
+        dataGridView_device.Rows.Add("СЕНСОР. Качество связи, %", "Неизвестно");
+        dataGridView_device.Rows.Add("СЕНСОР. Масштаб. коэф.", "Неизвестно");
       }
     }
     /// <summary>
