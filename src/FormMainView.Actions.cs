@@ -239,8 +239,8 @@ namespace AtomConfigurator
         }
         private void tb_settings_Click(object sender, EventArgs e)
         {
-            FormComSettings sdf = new FormComSettings();
-            sdf.ShowDialog();
+            FormComSettings frm = new FormComSettings();
+            frm.ShowDialog();
         }
         private void btn_write_connections_Click(object sender, EventArgs e)
         {
