@@ -63,7 +63,6 @@ namespace AtomConfigurator
         private void bworker_DoWork(object sender, DoWorkEventArgs e)
         {
 
-            sp = new SerialPort();
             if (!Properties.Settings.Default.COM_NAME.Equals("NONE"))
             {
                 hCom = Utils.loadComSettings();
@@ -90,7 +89,7 @@ namespace AtomConfigurator
                     int cnt_p = 0;
 
                     // 0x43 starts the transfer, and the reply to it is already the first block.
-                    command[0] = (byte)0x43; // modbus инициализация
+                    command[0] = (byte)FormFileSend.xm.X_C; // modbus инициализация
                     error = mbc.SendRcvPkt(command, 1, rx_data, 1029);
                     if (mode == 1)
                     {
@@ -106,7 +105,7 @@ namespace AtomConfigurator
 
                     cnt_p++;
                     // 0x06 acknowledges the last block and asks for the next one.
-                    command[0] = (byte)0x06;
+                    command[0] = (byte)FormFileSend.xm.X_ACK;
 
                     // Only a full 1029-byte reply keeps the loop going; a shorter reply ends the
                     // transfer.
@@ -115,7 +114,7 @@ namespace AtomConfigurator
                         error = mbc.SendRcvPkt(command, 1, rx_data, 1029);
                         // A reply starting with 4 gets one more acknowledgement with no reply
                         // expected.
-                        if (rx_data[0] == 4)
+                        if (rx_data[0] == (byte)FormFileSend.xm.X_EOT)
                         {
                             error = mbc.SendRcvPkt(command, 1, rx_data, 0);
                         }

@@ -73,11 +73,10 @@ namespace AtomConfigurator
             return crc;
         }
 
-        private void bworker_DoWork_1(object sender, DoWorkEventArgs e)
+        private void bworker_DoWork(object sender, DoWorkEventArgs e)
         {
 
             Thread.Sleep(2000);
-            sp = new SerialPort();
             if (!Properties.Settings.Default.COM_NAME.Equals("NONE"))
             {
                 hCom = Utils.loadComSettings();
@@ -153,14 +152,14 @@ namespace AtomConfigurator
                             if (error != 1) command[0] = (byte)xm.X_NAK;
                             // Counts consecutive NAKs; an ACK resets the count and any other reply
                             // leaves it as it is.
-                            if (command[0] == 0x15) nakCnt++;
-                            if (command[0] == 0x06) nakCnt = 0;
+                            if (command[0] == (byte)xm.X_NAK) nakCnt++;
+                            if (command[0] == (byte)xm.X_ACK) nakCnt = 0;
 
-                        } while ((nakCnt < 3) && (command[0] == 0x15));
+                        } while ((nakCnt < ERR_MAX) && (command[0] == (byte)xm.X_NAK));
 
                         if (cnt <= num_pkt) bworker.ReportProgress((100 * cnt) / num_pkt, "");
 
-                    } while ((nakCnt < 3) && (cnt <= num_pkt));
+                    } while ((nakCnt < ERR_MAX) && (cnt <= num_pkt));
 
                     // EOT is sent only when the upload was not aborted.
                     if (nakCnt < ERR_MAX)
@@ -247,7 +246,7 @@ namespace AtomConfigurator
 
             bworker.WorkerReportsProgress = true;
             bworker.WorkerSupportsCancellation = true;
-            bworker.DoWork += new DoWorkEventHandler(bworker_DoWork_1);
+            bworker.DoWork += new DoWorkEventHandler(bworker_DoWork);
             bworker.ProgressChanged += new ProgressChangedEventHandler(bworker_ProgressChanged);
             bworker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bworker_RunWorkerCompleted);
 
