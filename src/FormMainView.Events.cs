@@ -9,12 +9,6 @@ namespace AtomConfigurator
 {
     public partial class FormMainView : Form
     {
-        #region Variables
-
-
-
-        #endregion
-
         #region Winforms events
 
         private void backWork_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
