@@ -395,10 +395,10 @@ namespace AtomConfigurator
                         case eAction.WRITE_PARAMS:
                             // The same broadcast switch is used for a parameter write. The saved
                             // address is put back only after writeHoldValues returns.
-                            if (FLAG_BROADCAST_WRITE && Program.MODBUS_ADDRESS != 0)
+                            if (FLAG_BROADCAST_WRITE && Program.MODBUS_ADDRESS != ModbusOperations.BROADCAST_ADDRESS)
                             {
                                 TMP_MODBUS_ADDR = Program.MODBUS_ADDRESS;
-                                Program.MODBUS_ADDRESS = 0;
+                                Program.MODBUS_ADDRESS = ModbusOperations.BROADCAST_ADDRESS;
                             }
 
                             if (((Program.hAtomConfig.Config_State & 128) >> 7) != 1)
@@ -410,7 +410,7 @@ namespace AtomConfigurator
                             ModbusOperations.writeHoldValues(_config_ForSave);
                             worker.ReportProgress((int)eCodeReport.Message, "Параметры записаны");
 
-                            if (FLAG_BROADCAST_WRITE && Program.MODBUS_ADDRESS == 0) Program.MODBUS_ADDRESS = TMP_MODBUS_ADDR;
+                            if (FLAG_BROADCAST_WRITE && Program.MODBUS_ADDRESS == ModbusOperations.BROADCAST_ADDRESS) Program.MODBUS_ADDRESS = TMP_MODBUS_ADDR;
                             FLAG_BROADCAST_WRITE = false;
 
                             CURRENT_ACTION = eAction.READ_HOLDS;
@@ -476,10 +476,10 @@ namespace AtomConfigurator
                         case eAction.CALIB_CONC_START:
                             // Address 0 is the Modbus broadcast address. The real address is kept
                             // in TMP_MODBUS_ADDR until the calibration command has been sent.
-                            if (FLAG_BROADCAST_CALIB && Program.MODBUS_ADDRESS != 0)
+                            if (FLAG_BROADCAST_CALIB && Program.MODBUS_ADDRESS != ModbusOperations.BROADCAST_ADDRESS)
                             {
                                 TMP_MODBUS_ADDR = Program.MODBUS_ADDRESS;
-                                Program.MODBUS_ADDRESS = 0;
+                                Program.MODBUS_ADDRESS = ModbusOperations.BROADCAST_ADDRESS;
                             }
                             ModbusOperations.writeCodeToDevice(0x0003, 0x0080);
                             Thread.Sleep(1000);
@@ -489,10 +489,10 @@ namespace AtomConfigurator
                             worker.ReportProgress((int)eCodeReport.Calib_Conc_Start);
                             continue;
                         case eAction.CALIB_ZERO_START:
-                            if (FLAG_BROADCAST_CALIB && Program.MODBUS_ADDRESS != 0)
+                            if (FLAG_BROADCAST_CALIB && Program.MODBUS_ADDRESS != ModbusOperations.BROADCAST_ADDRESS)
                             {
                                 TMP_MODBUS_ADDR = Program.MODBUS_ADDRESS;
-                                Program.MODBUS_ADDRESS = 0;
+                                Program.MODBUS_ADDRESS = ModbusOperations.BROADCAST_ADDRESS;
                             }
                             ModbusOperations.writeCodeToDevice(0x0003, 0x0080);
                             Thread.Sleep(1000);
