@@ -91,13 +91,13 @@ namespace AtomConfigurator
                     // 0x43 starts the transfer, and the reply to it is already the first block.
                     command[0] = (byte)FormFileSend.xm.X_C; // modbus инициализация
                     error = mbc.SendRcvPkt(command, 1, rx_data, 1029);
-                    if (mode == 1)
+                    if (mode == (int)Utils.RECIEVE_FILE_MODE.EXCEL)
                     {
                         // Each frame has a 3-byte header and 2 trailing bytes, so a full 1029-byte
                         // frame stores 1024 data bytes.
                         Program.archive.dataAdd(rx_data, 3, error - 5); // сохраняем архив
                     }
-                    if (mode == 2)
+                    if (mode == (int)Utils.RECIEVE_FILE_MODE.RAW)
                     {
                         Program.hFileDataLog.fs.Write(rx_data, 3, error - 5);
                     }
@@ -121,11 +121,11 @@ namespace AtomConfigurator
                         // Returns of 0 and -1 carry no data and are not stored.
                         if (error != 0 && error != -1)
                         {
-                            if (mode == 1)
+                            if (mode == (int)Utils.RECIEVE_FILE_MODE.EXCEL)
                             {
                                 Program.archive.dataAdd(rx_data, 3, error - 5);
                             }
-                            if (mode == 2)
+                            if (mode == (int)Utils.RECIEVE_FILE_MODE.RAW)
                             {
                                 Program.hFileDataLog.fs.Write(rx_data, 3, error - 5);
                             }
@@ -141,16 +141,16 @@ namespace AtomConfigurator
                     mbc.Close();
                 }
 
-                if (mode == 1)
+                if (mode == (int)Utils.RECIEVE_FILE_MODE.EXCEL)
                     Program.archive.write();
-                if (mode == 2)
+                if (mode == (int)Utils.RECIEVE_FILE_MODE.RAW)
                     Program.hFileDataLog.fs.Close();
             }
 
             catch (Exception)
             {
                 result = 0;
-                if (mode == 2)
+                if (mode == (int)Utils.RECIEVE_FILE_MODE.RAW)
                     Program.hFileDataLog.fs.Close();
                 mbc.Close();
             }

@@ -471,10 +471,10 @@ namespace AtomConfigurator
                 // is passed to the receive dialog as its mode.
                 switch (saveFileDialog.FilterIndex)
                 {
-                    case 1:
+                    case (int)Utils.RECIEVE_FILE_MODE.EXCEL:
                         Program.archive.Create(saveFileDialog.FileName);
                         break;
-                    case 2:
+                    case (int)Utils.RECIEVE_FILE_MODE.RAW:
                         Program.hFileDataLog.fs = System.IO.File.Create(saveFileDialog.FileName);
                         break;
                 }
