@@ -601,6 +601,10 @@ MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 tbm_reset_uid.Enabled = true;
                 tbm_service.Enabled = true;
                 tbmi_config_load.Enabled = true;
+                btn_ff_write.Enabled = true;
+                btn_write_connections.Enabled = true;
+                btn_write_param.Enabled = true;
+                btn_write_serial.Enabled = true;
                 tb_open_offline.Enabled = true;
 
                 // блокировка некоторых элементов управления, если установлен офлайн режим

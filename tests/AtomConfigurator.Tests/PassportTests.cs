@@ -92,6 +92,18 @@ namespace AtomConfigurator.Tests
                 DataGridView grid = App.Field<DataGridView>(advanced, "dataGridView_values");
                 Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells[0].Value == "СЕНСОР. Напряжение 5 В" && r.Cells[1].Value.ToString() == "4999");
                 advanced.Close();
+
+                // Connected after the offline open, the parameter write is enabled again and writes.
+                using (Detector detector = new Detector())
+                {
+                    App.Connect(form);
+                    Assert.True(App.Field<Button>(form, "btn_write_param").Enabled);
+                    App.Field<NumericUpDown>(form, "Lite_numericUpDown_limit1").Value = 15.5m;
+                    App.Click(form, "btn_write_param");
+                    Assert.True(Detector.Wait(() => App.LogText(form).Contains("Параметры записаны"), 20000));
+                    App.WaitPolling(form);
+                    Assert.Contains(detector.Writes(), w => w.Item1 == 7 && w.Item2 == 155);
+                }
             }
             finally { App.Stop(form); }
         }
